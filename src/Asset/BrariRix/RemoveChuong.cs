@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RemoveChuong : MonoBehaviour {
+    void OnMouseDown()
+    {
+        BoardRemoveChuong.mBoard.ClickRemove();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RemoveScript : MonoBehaviour {
+
+    void OnMouseDown()
+    {
+        BaadTrangTriScript.mBoard.ClickRemove();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SaveGameOnPause : MonoBehaviour {
+    void OnApplicationPause(bool pauseStatus)
+    {
+        if (pauseStatus)
+        {
+            MainCameraScript.Instance.SaveData();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BtnCloseScript : MonoBehaviour {
+
+	void OnMouseDown(){
+		ShopScript.mShop.SetOnBoardOut ();
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class CloseRuongScript : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+
+	void OnClick() {
+		RuongRBScript.mRuong.setOut ();
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Shop2Script : MonoBehaviour {
+
+	void OnClick(){
+		if (MainCameraScript.IsFirst == false) {
+			ShopScript.mShop.Item2Click ();
+		}
+	}
+}

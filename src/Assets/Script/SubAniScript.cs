@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class SubAniScript : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(this.transform.position.y <= -0.4f + this.transform.parent.transform.position.y){
+			Destroy(this.transform.parent.gameObject);
+		}
+	}
+
+	public void EndSub(){
+		Destroy (this.gameObject);
+	}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class TrangTriScript : MonoBehaviour {
+
+	public GameObject prefMay;
+
+	public static List<GameObject> ListMay = new List<GameObject>();
+
+	public static TrangTriScript mList;
+	
+	// Use this for initialization
+	void Awake () {
+		mList=this;
+	}
+
+	void Start(){
+		SetData();
+	}
+
+	void SetData(){
+		string listSave=PlayerPrefs.GetString("ListTrangTri");
+		if(listSave!=null && listSave!=""){
+			string[] list = listSave.Split('@');
+			foreach(string lis in list){
+				if(lis!=null&&lis!=""){
+					string[] eachage=lis.Split('#');
+					string[] pos = eachage[1].Split(':');
+					GameObject g = Instantiate(ImageItemShopScript.mItem.ObjectsItemTrangTri[int.Parse(eachage[0])] ,new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2])), Quaternion.identity) as GameObject;
+					g.GetComponent<ItemTrangTriScript>().setData();
+					g.transform.localScale=new Vector3(float.Parse(eachage[2]),1f,1f);
+					g.transform.position=new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2]));
+					ListMay.Add(g);
+				}
+			}
+		}
+	}
+
+	public void SaveData(){
+		string listSave=string.Empty;
+		foreach (GameObject item in ListMay) {
+			listSave+=item.GetComponent<ItemTrangTriScript>().ID+"#"+item.transform.position.x+":"+item.transform.position.y+":"+item.transform.position.z+"#"+item.transform.localScale.x+"@";
+		}
+		if(listSave!=string.Empty && listSave!=null){
+			PlayerPrefs.SetString("ListTrangTri",listSave.Substring(0,listSave.Length-1));
+		}
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class HoNuoc : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+		float x = transform.position.y / MainCameraScript._x;
+		gameObject.transform.position += new Vector3 (0, 0, x);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	void OnMouseDown ()
+	{
+		if (MainCameraScript.isClick && !MainCameraScript.isMove && !MainCameraScript.IsFirst) {
+			MainCameraScript.isBoardTH = false;
+			BoardTHScript.mBoardTH.gameObject.SetActive (true);
+			BoardTHScript.mBoardTH.transform.position = transform.position + new Vector3 (-0.7f, -0.2f, 0f);
+			BoardTHScript.mBoardTH.PhaHoNuoc (this.gameObject);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ListCropScript : MonoBehaviour {
+    public static ListCropScript ListCrop;
+    public GameObject[] Crops;
+    void Awake()
+    {
+        ListCrop = this;
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class ThongBaoScript : MonoBehaviour {
+
+	public static ThongBaoScript mThongBao;
+
+	private Animator mAni;
+
+	void Awake(){
+		mThongBao=this;
+	}
+	// Use this for initialization
+	void Start () {
+		mAni = GetComponent<Animator>();
+	}
+
+	public void setRun(string t){
+		mAni.SetBool ("isRun",true);
+		GetComponent<UILabel> ().text = t;
+	}
+	public void endRun(){
+		mAni.SetBool ("isRun",false);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class btnHighScoreScript : MonoBehaviour {
+
+	void OnClick () {
+	}
+}

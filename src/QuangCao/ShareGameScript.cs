@@ -1,0 +1,8 @@
+using UnityEngine;
+public class ShareGameScript : MonoBehaviour {
+
+    void OnClick()
+    {
+        AdsController.Instance.ShareLink();
+    }
+}
