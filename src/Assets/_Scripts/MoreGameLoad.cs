@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MoreGameLoad : MonoBehaviour {
+	public static bool IsQuit = false;
+}
