@@ -88,7 +88,8 @@ public class MaySXBanhMyScript : MonoBehaviour
             {
 				check();
             }
-            tCL = (double)(timesx[idRun] - ((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg));
+            if (idRun >= 0)
+                tCL = (double)(timesx[idRun] - ((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg));
         }
     }
     public bool getClick()
@@ -260,7 +261,7 @@ public class MaySXBanhMyScript : MonoBehaviour
 					KhoScript.mKho.ThuHoachs[1] -= 2;
 					MainCameraScript.Instance.SLK1 -= 2;
 					KhoScript.mKho.SPGiaSucs[0] -= 2;
-					MainCameraScript.Instance.SLK1 -= 4;
+					MainCameraScript.Instance.SLK2 -= 4;
 					KhoScript.mKho.Duongs[1] -= 2;
 					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
@@ -338,7 +339,7 @@ public class MaySXBanhMyScript : MonoBehaviour
 					MainCameraScript.Instance.SLK1 -= 2;
 					KhoScript.mKho.SPGiaSucs[0] -= 2;
 					KhoScript.mKho.Duongs[1] -= 2;
-					MainCameraScript.Instance.SLK1 -= 4;
+					MainCameraScript.Instance.SLK2 -= 4;
 					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
@@ -389,7 +390,7 @@ public class MaySXBanhMyScript : MonoBehaviour
                     KhoScript.mKho.ThuHoachs[1] -= 2;
                     MainCameraScript.Instance.SLK1 -= 2;
                     KhoScript.mKho.SPGiaSucs[1] -= 1;
-                    MainCameraScript.Instance.SLK1 -= 1;
+                    MainCameraScript.Instance.SLK2 -= 1;
                     timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {

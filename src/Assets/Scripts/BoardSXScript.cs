@@ -50,6 +50,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueTH(0); item2.setValueTH(1); item3.setValueTH(2);
 		
     }
@@ -59,6 +60,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 1;
+        itemSx2.SetActive(true);
         item1.setValueTH(3); item2.setValueTH(4); item3.setValueTH(5);
     }
     public void PlantCrop2()
@@ -67,6 +69,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 2;
+        itemSx2.SetActive(true);
         item1.setValueTH(6); item2.setValueTH(7); item3.setValueTH(8);
     }
     public void PlantCrop3()
@@ -75,6 +78,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 3;
+        itemSx2.SetActive(true);
         item1.setValueTH(9); item2.setValueTH(10); item3.setValueTH(11);
     }
     public void PlantCrop4()
@@ -83,6 +87,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 2;
+        itemSx2.SetActive(true);
         item1.setValueTH(12); item2.setValueTH(13); item3.setValueTH(8);
     }
 
@@ -95,7 +100,7 @@ public class BoardSXScript : MonoBehaviour {
         pos = 0;
         itemSx2.SetActive(false);
         item1.setValueBapRang(0);
-        item3.setValueBapRang(2);
+        item3.setValueBapRang(1);
     }
     //áo len
     public void SXAoLen()
@@ -104,6 +109,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueAoLen(0); item2.setValueAoLen(1); item3.setValueAoLen(2);
     }
 
@@ -114,6 +120,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(false);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueBo(0);
         item2.setValueBo(1);
         item3.setValueBo(2);
@@ -126,6 +133,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(false);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueBanhMi(0); item2.setValueBanhMi(1); item3.setValueBanhMi(2);
     }
 
@@ -136,6 +144,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(false);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueBanhNgot(0); item2.setValueBanhNgot(1); item3.setValueBanhNgot(2);
     }
     //đường
@@ -145,6 +154,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(false);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueDuong(0); item2.setValueDuong(1); item3.setValueDuong(2);
     }
 
@@ -176,6 +186,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 0;
+        itemSx2.SetActive(true);
         item1.setValueThucAn(0); item2.setValueThucAn(1); item3.setValueThucAn(2);
     }
     public void SXThucAn1()
@@ -184,6 +195,7 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 1;
+        itemSx2.SetActive(true);
         item1.setValueThucAn(3); item2.setValueThucAn(4); item3.setValueThucAn(5);
     }
 }

@@ -88,7 +88,8 @@ public class MaySXDuong : MonoBehaviour {
 			if((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg >= timesx[idRun]){
 				check();
 			}
-			tCL = timesx[idRun] - ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg);
+			if(idRun >= 0)
+				tCL = timesx[idRun] - ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg);
 		}
 	}
 

@@ -425,7 +425,7 @@ public class DonHangScript : MonoBehaviour
 		for (int i = 0; i < t; i++) {
 			int k = (int)Random.Range (0f, 3.9f);
 			if (k == 3) {
-				if (ImageItemShopScript.mItem.DonHang [k] >= 0) {
+				if (ImageItemShopScript.mItem.DonHang [k] > System.Array.FindAll (type, x => x > 3).Length) {
 					int j = Random.Range (1, ImageItemShopScript.mItem.DonHang [k] + 1) + 3;
 					while (CheckContain (j, type)) {
 						j = Random.Range (1, ImageItemShopScript.mItem.DonHang [k] + 1) + 3;

@@ -98,7 +98,8 @@ public class MaySXBapRangScript : MonoBehaviour
 			if ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg >= timesx[idRun]) {
 				check();
 			}
-			tCL = timesx[idRun] - ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg); 
+			if (idRun >= 0)
+				tCL = timesx[idRun] - ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg); 
 		}
 	}
 	public void setDefault(){

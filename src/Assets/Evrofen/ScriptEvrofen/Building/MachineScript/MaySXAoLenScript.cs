@@ -100,7 +100,8 @@ public class MaySXAoLenScript : MonoBehaviour
             {
                 check();
             }
-            tCL = timesx[idRun] - ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg);
+            if (idRun>=0)
+                tCL = timesx[idRun] - ((DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg);
         }
     }
     public void setDefault()
