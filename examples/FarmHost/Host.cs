@@ -14,7 +14,7 @@ public class Host
 
 	public static string Help =
 		"commands: click|press TARGET, drag TARGET [steps], release, key KEYCODE, wait SECONDS, frames N,\n" +
-		"  pinch AMOUNT, pause, resume, send OBJECT METHOD [ARG], type TEXT, show, scene NAME, help, quit\n" +
+		"  pinch AMOUNT, pause, resume, send OBJECT METHOD [ARG], type TEXT, show, tree NAME, scene NAME, help, quit\n" +
 		"  TARGET is an object's name (or Parent/Child path) or a world point \"x y\"";
 
 	public Host(string scene)
@@ -39,13 +39,21 @@ public class Host
 		}
 	}
 
+	// An object by name or Parent/Child path, the active one first; NAME#k is the k-th active one of that name.
 	static GameObject Named(string name)
 	{
+		int k = 0, hash = name.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out k)) name = name.Substring(0, hash);
+		string[] parts = name.Split('/');
 		GameObject found = null;
 		foreach (var go in Engine.Objects)
 		{
-			if (go.name != name && !(name.Contains("/") && go == Engine.FindAny(name))) continue;
-			if (go.activeInHierarchy) return go;
+			if (go.name != parts[parts.Length - 1]) continue;
+			Transform t = go.transform;
+			bool ok = true;
+			for (int i = parts.Length - 2; i >= 0 && ok; i--) ok = (t = t.parent) != null && t.name == parts[i];
+			if (!ok) continue;
+			if (go.activeInHierarchy && k-- == 0) return go;
 			found = found ?? go;
 		}
 		return found;
@@ -138,10 +146,22 @@ public class Host
 					}
 				break;
 			case "show": Console.Write(Show()); break;
+			case "tree":
+				GameObject root = Named(string.Join(" ", a, 1, a.Length - 1));
+				if (root != null) Console.Write(Tree(root.transform, ""));
+				break;
 			case "scene": Application.LoadLevel(a[1]); Frames(2); break;
 			default: Console.WriteLine("unknown command; " + Help); break;
 		}
 		return true;
+	}
+
+	// An object and its children, with what is hidden.
+	public static string Tree(Transform t, string indent)
+	{
+		var sb = new StringBuilder(indent + t.name + (t.gameObject.activeSelf ? "" : " (hidden)") + "\n");
+		foreach (Transform c in t) sb.Append(Tree(c, indent + "  "));
+		return sb.ToString();
 	}
 
 	// What the screen would show: the texts of active labels on the screen and of world texts in the camera's view.

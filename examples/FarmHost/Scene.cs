@@ -86,10 +86,13 @@ public static partial class FarmScene
 	}
 }
 
-// Stands in for what an animation clip does to its object's place: ClipShow and ClipHide, named as events.
+// Stands in for what an animation clip does to its object: ClipShow and ClipHide (named as events) move it on and
+// off the screen; with a life, the clip ends by removing its object (a popup).
 public class ClipStandIn : MonoBehaviour
 {
 	public Vector3 shown, hidden;
+	public float life;
+	void Start() { if (life > 0) Destroy(gameObject, life); }
 	void ClipShow() { transform.localPosition = shown; }
 	void ClipHide() { transform.localPosition = hidden; }
 }

@@ -107,45 +107,34 @@ namespace UnityEngine
 			foreach (var go in objects) if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
-		// Finds a scene object by name or by a path of names ("Shop/Tab1"), active or not.
-		public static GameObject FindAny(string path)
-		{
-			string[] parts = path.Split('/');
-			foreach (var go in objects)
-			{
-				if (go.destroyed || go.name != parts[parts.Length - 1]) continue;
-				Transform t = go.transform;
-				bool ok = true;
-				for (int i = parts.Length - 2; i >= 0 && ok; i--)
-				{
-					t = t.parent;
-					ok = t != null && t.name == parts[i];
-				}
-				if (ok) return go;
-			}
-			return null;
-		}
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 
 		// ---- messages ----
-		static MethodInfo Method(Type type, string name)
+		// The method a message calls: instance or static, the overload taking the message's argument first.
+		static MethodInfo Method(Type type, string name, int args)
 		{
 			MethodInfo m;
-			if (methods.TryGetValue((type, name), out m)) return m;
-			for (Type t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
-				foreach (var mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (mi.Name == name && mi.GetParameters().Length <= 1) { m = mi; break; }
-			methods[(type, name)] = m;
+			if (methods.TryGetValue((type, name + args), out m)) return m;
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (var mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					int n = mi.GetParameters().Length;
+					if (mi.Name != name || n > 1 || (n != args && m != null)) continue;
+					m = mi;
+					if (n == args) goto found;
+				}
+			found:
+			methods[(type, name + args)] = m;
 			return m;
 		}
 
 		static object Call(MonoBehaviour b, string name, object[] args)
 		{
-			MethodInfo m = Method(b.GetType(), name);
+			MethodInfo m = Method(b.GetType(), name, args == null ? 0 : 1);
 			if (m == null) return null;
 			try
 			{
-				object r = m.Invoke(b, m.GetParameters().Length == 0 ? null : args ?? new object[] { null });
+				object r = m.Invoke(m.IsStatic ? null : b, m.GetParameters().Length == 0 ? null : args ?? new object[] { null });
 				if (r is IEnumerator) StartCoroutine(b, (IEnumerator)r);
 				return r;
 			}
@@ -303,7 +292,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
-					bool serialized = engine || (f.IsPublic && !f.IsInitOnly && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false);
+					bool serialized = engine || (f.IsPublic && !f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0) || f.IsDefined(typeof(SerializeField), false);
 					if (!serialized || (!engine && typeof(IDictionary).IsAssignableFrom(f.FieldType))) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}
@@ -419,10 +408,12 @@ namespace UnityEngine
 			{
 				pendingDown = false;
 				Send(pressWorld, "OnMouseDown", null, false);
+				if (pressUi != pressWorld) Send(pressUi, "OnMouseDown", null, false);
 			}
 			else if (Input.mouseHeld && !pendingUp)
 			{
 				Send(pressWorld, "OnMouseDrag", null, false);
+				if (pressUi != pressWorld) Send(pressUi, "OnMouseDrag", null, false);
 			}
 			if (pendingDelta != Vector2.zero)
 			{
@@ -435,6 +426,7 @@ namespace UnityEngine
 				Input.mouseHeld = false;
 				Input.mouseUp = true;
 				Send(pressWorld, "OnMouseUp", null, false);
+				if (pressUi != pressWorld) Send(pressUi, "OnMouseUp", null, false);
 				if (dragDistance < 10) Send(pressUi, "OnClick", null, false);
 				pressWorld = pressUi = null;
 			}
@@ -454,7 +446,8 @@ namespace UnityEngine
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
 				{
-					if (cols[i].gameObject == cols[j].gameObject) continue;
+					// colliders of one body (one root object) do not touch each other
+					if (cols[i].transform.root == cols[j].transform.root) continue;
 					var a = boxes[i]; var b = boxes[j];
 					if (a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y)
 						now[(cols[i], cols[j])] = true;
@@ -480,14 +473,14 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			RunTriggers();
-			RunPointer();
 			foreach (var b in behaviours.ToArray())
 				if (b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
 				{
 					b.started = true;
 					Call(b, "Start", null);
 				}
+			RunTriggers();
+			RunPointer();
 			foreach (var b in behaviours.ToArray())
 				if (b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "Update", null);
 			RunCoroutines();
