@@ -19,7 +19,7 @@ public static partial class FarmScene
 		clip.shown = new Vector3(400, 240, -2);  // in front of the widgets at z 0 (the background)
 		clip.hidden = new Vector3(400, -600, -2);
 		board.transform.localPosition = clip.hidden;
-		Anim(board, ("mState", 1, "ClipShow", 0.3f), ("mState", 2, "ClipHide", 0.3f));
+		Anim(board, ("mState", 1, "ClipShow", 0f), ("mState", 2, "ClipHide", 0.3f));
 		var b = Add<BoardOrderScript>(board);
 
 		// Nine orders in three rows (BoardOrderScript shows 3, 6 or 9 by level); all active at start, so each

@@ -147,11 +147,11 @@ public static partial class FarmScene
 		it.ObjectsItemTree = TreePrefabs;
 		it.ObjectsItemTrangTri = DecorationPrefabs;
 		it.ObjectsItemMayMoc = MachinePrefabs;
-		it.SpritesCote = Blanks("shopcote", (CotePrefabs ?? new GameObject[8]).Length);
-		it.SpritesAni = Blanks("shopanimal", 6);
-		it.SpritesTree = Blanks("shoptree", 7);
-		it.SpritesTrangTri = Blanks("shopdecoration", 28);
-		it.SpritesMayMoc = Blanks("shopmachine", 7);
+		it.SpritesCote = Blanks("shopcote", CotePrefabs.Length);
+		it.SpritesAni = Blanks("shopanimal", AnimalPrefabs.Length);
+		it.SpritesTree = Blanks("shoptree", TreePrefabs.Length);
+		it.SpritesTrangTri = Blanks("shopdecoration", DecorationPrefabs.Length);
+		it.SpritesMayMoc = Blanks("shopmachine", MachinePrefabs.Length);
 		it.TimeTreeStr = new[] { "2'", "2'", "3'", "3'", "4'", "4'", "5'" };
 	}
 
@@ -355,7 +355,7 @@ public static partial class FarmScene
 
 	static void BuildCamera()
 	{
-		var cam = Tagged(Obj("Main Camera", null, 0, 0, -10), "MainCamera");
+		var cam = Tagged(Obj("MainCamera", null, 0, 0, -10), "MainCamera");
 		Add<Camera>(cam).orthographicSize = 5;
 		Add<MainCameraScript>(cam);
 		UIRoot.Find("Background").GetComponent<CloseShopScript>().mCamera = cam;
@@ -365,7 +365,7 @@ public static partial class FarmScene
 	static void BuildBoard()
 	{
 		Engine.Loading = true;
-		Add<Camera>(Tagged(Obj("Main Camera", null, 0, 0, -10), "MainCamera"));
+		Add<Camera>(Tagged(Obj("MainCamera", null, 0, 0, -10), "MainCamera"));
 		var b = Add<BoardScript>(Obj("Board"));
 		b.Items = new List<Item>();
 		b.Temp = Prefab(Obj("Cell"));

@@ -473,12 +473,17 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			foreach (var b in behaviours.ToArray())
-				if (b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
-				{
-					b.started = true;
-					Call(b, "Start", null);
-				}
+			// Start, also of what other Starts create, before the first physics and Update
+			for (bool any = true; any; )
+			{
+				any = false;
+				foreach (var b in behaviours.ToArray())
+					if (b.awoken && !b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
+					{
+						b.started = any = true;
+						Call(b, "Start", null);
+					}
+			}
 			RunTriggers();
 			RunPointer();
 			foreach (var b in behaviours.ToArray())

@@ -1,0 +1,56 @@
+// Starts the farm as FarmHost does, on fresh PlayerPrefs and fresh static state, and drives it with host commands.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Game
+{
+	public readonly Host Host;
+	public readonly string Prefs;
+
+	public Game(string prefsJson = null, string scene = "farm")
+	{
+		Prefs = Path.Combine(Path.GetTempPath(), "farm-test-" + Guid.NewGuid().ToString("N") + ".json");
+		if (prefsJson != null) File.WriteAllText(Prefs, prefsJson);
+		PlayerPrefs.FilePath = Prefs;
+		Engine.Reset();
+		Engine.LogSink = null;
+		foreach (var asm in new[] { typeof(MainCameraScript).Assembly, typeof(AdsController).Assembly })
+			foreach (var t in asm.GetTypes())
+			{
+				if (t.ContainsGenericParameters) continue;
+				foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				t.TypeInitializer?.Invoke(null, null);
+			}
+		Host = new Host(scene) { RealTime = false };
+	}
+
+	public static string Started() { return "{\"First\":1}"; }
+
+	public Game Do(params string[] commands)
+	{
+		foreach (var c in commands) Host.Run(c);
+		return this;
+	}
+
+	public T Find<T>(string name) where T : Component
+	{
+		foreach (var go in Engine.Objects) if (go.name == name && go.GetComponent<T>() != null) return go.GetComponent<T>();
+		return null;
+	}
+
+	public MainCameraScript Main { get { return MainCameraScript.Instance; } }
+	public KhoScript Kho { get { return KhoScript.mKho; } }
+	public string Screen { get { return Host.Show(); } }
+	public string Log { get { return string.Join("\n", Engine.LogLines); } }
+
+	public void NoExceptions()
+	{
+		Assert.DoesNotContain("[exception]", Log);
+	}
+}
