@@ -36,7 +36,6 @@ public static partial class FarmScene
 			var c = Spr("Crop" + i);
 			var cs = Add<CropScript>(c);
 			cs.IdCrop = i;
-			cs.LevelCrop = 1;
 			cs.TimeCrop = System.Math.Min(20 + 10 * i, 120);
 			cs.SpritesCrop = Blanks("crop" + i + "stage", 5);
 			crops[i] = Prefab(c);
@@ -68,8 +67,7 @@ public static partial class FarmScene
 		return go;
 	}
 
-	// A coop at its base: the "bottom" strip (ChuongScript: clicked, dragged) there, the pen above it with the
-	// "cote" box that a bought animal is dropped on and the animals in a row; animals shown = numHT.
+	// A coop: its "bottom" strip (ChuongScript, clicked and dragged) at the root, above it the "cote" pen box and the animals.
 	static GameObject Coop(int id, float x, float y, bool isNew, int shown)
 	{
 		string name = coopNames[id];
@@ -211,7 +209,7 @@ public static partial class FarmScene
 		Add<CloseRuongScript>(close);
 	}
 
-	// The dog walking its waypoints and the rabbit hopping to and fro (its clip's events turn it; Invoke starts the clip).
+	// The dog walking its waypoints; the rabbit hopping to and fro, its clip's events turning it (Invoke starts the clip).
 	static void BuildAmbient()
 	{
 		float[] px = { -1.5f, 2.5f, 2.5f, -1.5f }, py = { -3.9f, -3.9f, -2.2f, -2.2f };

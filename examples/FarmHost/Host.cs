@@ -120,10 +120,11 @@ public class Host
 			case "wait": Wait(float.Parse(a[1], CultureInfo.InvariantCulture)); break;
 			case "frames": Frames(int.Parse(a[1])); break;
 			case "pinch":
-				float amount = float.Parse(a[1], CultureInfo.InvariantCulture);
+				// two fingers 400 px apart move AMOUNT px apart (negative: together)
+				float amount = Math.Max(-390, float.Parse(a[1], CultureInfo.InvariantCulture)) / 2;
 				Engine.SetTouches(
-					new Touch { fingerId = 0, position = new Vector2(300 - amount, 240), deltaPosition = new Vector2(-amount, 0), phase = TouchPhase.Moved },
-					new Touch { fingerId = 1, position = new Vector2(500 + amount, 240), deltaPosition = new Vector2(amount, 0), phase = TouchPhase.Moved });
+					new Touch { fingerId = 0, position = new Vector2(200 - amount, 240), deltaPosition = new Vector2(-amount, 0), phase = TouchPhase.Moved },
+					new Touch { fingerId = 1, position = new Vector2(600 + amount, 240), deltaPosition = new Vector2(amount, 0), phase = TouchPhase.Moved });
 				Frames(1);
 				Engine.SetTouches();
 				Frames(1);

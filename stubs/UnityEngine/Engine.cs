@@ -292,7 +292,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
-					bool serialized = engine || (f.IsPublic && !f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0) || f.IsDefined(typeof(SerializeField), false);
+					bool serialized = engine || (f.IsPublic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false)) || f.IsDefined(typeof(SerializeField), false);
 					if (!serialized || (!engine && typeof(IDictionary).IsAssignableFrom(f.FieldType))) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}

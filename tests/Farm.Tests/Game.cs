@@ -1,5 +1,7 @@
 // Starts the farm as FarmHost does, on fresh PlayerPrefs and fresh static state, and drives it with host commands.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -19,15 +21,30 @@ public class Game
 		PlayerPrefs.FilePath = Prefs;
 		Engine.Reset();
 		Engine.LogSink = null;
+		foreach (var f in Statics()) f.Key.SetValue(null, Copy(f.Value));
+		Host = new Host(scene) { RealTime = false };
+	}
+
+	static Dictionary<FieldInfo, object> pristine;
+
+	// The scripts' static fields as they were before any test ran.
+	static Dictionary<FieldInfo, object> Statics()
+	{
+		if (pristine != null) return pristine;
+		pristine = new Dictionary<FieldInfo, object>();
 		foreach (var asm in new[] { typeof(MainCameraScript).Assembly, typeof(AdsController).Assembly })
 			foreach (var t in asm.GetTypes())
-			{
-				if (t.ContainsGenericParameters) continue;
-				foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				t.TypeInitializer?.Invoke(null, null);
-			}
-		Host = new Host(scene) { RealTime = false };
+				if (!t.ContainsGenericParameters)
+					foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+						if (!f.IsLiteral && !f.IsInitOnly) pristine[f] = Copy(f.GetValue(null));
+		return pristine;
+	}
+
+	static object Copy(object v)
+	{
+		if (v is Array) return ((Array)v).Clone();
+		if (v is IList && v.GetType().IsGenericType) return Activator.CreateInstance(v.GetType(), v);
+		return v;
 	}
 
 	public static string Started() { return "{\"First\":1}"; }

@@ -1,0 +1,217 @@
+// One short test a job of ../shared/JOBS.md, run through the scene FarmHost builds and its commands.
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class JobTests
+{
+	[Fact]
+	public void J1_NewFarm()
+	{
+		var g = new Game();
+		Assert.True(g.Screen.Contains("Bar/Coin: 2000"), g.Screen + "\n---\n" + g.Log);
+		Assert.Contains("Bar/Star: 0", g.Screen);
+		Assert.Contains("Bar/Gems: 20", g.Screen);
+		Assert.Contains("Bar/Level: 1", g.Screen);
+		var crop = g.Find<DatScript>("Soil1").Crop.GetComponent<CropScript>();
+		Assert.True(crop.isHarv);
+		Assert.Equal(0, crop.IdCrop);
+		Assert.True(ArrowScript.mArrow.gameObject.activeSelf);
+		Assert.Contains("ShowFull", AdsController.Instance.Asked);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J2_J3_SaveOnPauseAndLoadBack()
+	{
+		var g = new Game(Game.Started());
+		g.Main.COIN = 1234;
+		g.Kho.ThuHoachs[3] = 9;
+		g.Do("pause");
+		string saved = File.ReadAllText(g.Prefs);
+		foreach (var key in new[] { "MAINVALUE", "KHO", "ListSoil", "ListAnimalCote", "VATCAN", "VATCAN1", "Kho1", "Kho2" })
+			Assert.Contains("\"" + key + "\"", saved);
+		var h = new Game(saved);
+		Assert.Equal(1234, h.Main.COIN);
+		Assert.Equal(9, h.Kho.ThuHoachs[3]);
+		Assert.Equal(6, ListSoilScript.ListMay.Count);
+		h.NoExceptions();
+	}
+
+	[Fact]
+	public void J3_EscapeSavesAndQuits()
+	{
+		var g = new Game(Game.Started());
+		g.Main.COIN = 777;
+		g.Do("key Escape");
+		Assert.Contains("\"MAINVALUE\":\"777:", File.ReadAllText(g.Prefs));
+		Assert.True(MoreGameLoad.IsQuit);
+		Assert.Contains("[scene] LoadLevel MoreGameScene", g.Log);
+	}
+
+	[Fact]
+	public void J5_BuySoilAndPlaceIt()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#0", "frames 10", "press Soil(Clone)", "drag 5 -3", "release");
+		Assert.Equal(1999, g.Main.COIN);
+		Assert.Equal(7, ListSoilScript.ListMay.Count);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J6_J7_PlantAndHarvest()
+	{
+		var g = new Game(Game.Started());
+		int seeds = g.Kho.ThuHoachs[0];
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "release");
+		Assert.Equal(seeds + 2, g.Kho.ThuHoachs[0]);
+		Assert.Equal(1, g.Main.STAR);
+		Assert.False(g.Find<DatScript>("Soil1").isPlant);
+		g.Do("click Soil1", "press Seed1", "drag Soil1", "release");
+		Assert.True(g.Find<DatScript>("Soil1").isPlant);
+		Assert.Equal(seeds + 1, g.Kho.ThuHoachs[0]);
+		g.Do("click Soil1");
+		Assert.Matches(@"Timer/time: 0:0\d:\d\d", g.Screen);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J15_WarehouseAndUpgrade()
+	{
+		var g = new Game(Game.Started());
+		g.Kho.ThuHoachs[2] = 5;
+		g.Do("click Granary", "frames 10");
+		Assert.Contains("Warehouse/Capacity: 5/100", g.Screen);
+		Assert.Contains("Warehouse/Title: Granary", g.Screen);
+		g.Kho.VatPhams[3] = g.Kho.VatPhams[5] = g.Kho.VatPhams[7] = 1;
+		g.Do("click Upgrade", "frames 10", "click Confirm", "frames 5");
+		Assert.Equal(2, g.Main.NUMK1);
+		Assert.Equal(0, g.Kho.VatPhams[3]);
+		Assert.Contains("ThongBaoSuccess: Upgrade successful!", g.Screen);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J16_OrderDeliveredAndPaidOnReturn()
+	{
+		var g = new Game(Game.Started());
+		for (int i = 0; i < g.Kho.ThuHoachs.Length; i++) g.Kho.ThuHoachs[i] = 50;
+		g.Do("click BangTin", "frames 10", "click Order1", "click ChuyenHang", "frames 2");
+		var order = g.Find<DonHangScript>("Order1");
+		int coin = g.Main.COIN, star = g.Main.STAR;
+		g.Main.LEVEL = 45;
+		Assert.False(XeScript.mXe.gameObject.activeSelf);
+		g.Do("wait 11");
+		Assert.Equal(coin + order.coin, g.Main.COIN);
+		Assert.Equal(star + order.star, g.Main.STAR);
+		Assert.True(XeScript.mXe.gameObject.activeSelf);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J18_LevelUpGivesTheRewardOfTheLevelLeft()
+	{
+		var g = new Game(Game.Started());
+		g.Main.STAR = 10;
+		barScript.mBar.updateValue();
+		g.Do("frames 2");
+		Assert.Equal(2, g.Main.LEVEL);
+		Assert.Equal(2085, g.Main.COIN);
+		Assert.Equal(4, g.Kho.ThuHoachs[1]);
+		Assert.Contains("LevelUp: Level 2", g.Screen);
+		Assert.True(GetNameScript.mBoard.gameObject.activeSelf);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J21_Settings()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnSettings");
+		Assert.True(MainCameraScript.isCD);
+		g.Do("click Sound", "click FanPage", "click Share");
+		Assert.False(FarmAudios.OnSound);
+		Assert.Contains("[platform] OpenURL", g.Log);
+		Assert.Contains("ShareLink", AdsController.Instance.Asked);
+		g.Do("click Background");
+		Assert.False(btnCaiDatScript.mCaiDat.CaiDat.activeSelf);
+		Assert.False(MainCameraScript.isCD);
+	}
+
+	static void Until(Game g, Func<bool> done)
+	{
+		for (int i = 0; i < 100 && !done(); i++) { g.Do("frames 1"); Thread.Sleep(50); }
+	}
+
+	[Fact]
+	public void J22_HighScores()
+	{
+		var server = new ScoreServer("http://127.0.0.1:18391/");
+		server.Start();
+		Environment.SetEnvironmentVariable("WWW_SERVER", "http://127.0.0.1:18391");
+		try
+		{
+			var g = new Game(Game.Started());
+			g.Main.LEVEL = 7;
+			g.Main.CheckSaveScore();
+			g.Do("frames 1", "type Ann", "click Ok");
+			Until(g, () => PlayerPrefs.GetString("Name") == "Ann");
+			g.Do("click BtnSettings", "click HighScore");
+			Until(g, () => g.Screen.Contains("Row(Clone)/Score"));
+			Assert.Contains("Row(Clone)/Name: 1. Ann", g.Screen);
+			Assert.Contains("Row(Clone)/Score: 7", g.Screen);
+		}
+		finally
+		{
+			server.Stop();
+		}
+		var h = new Game(Game.Started());
+		h.Do("click BtnSettings", "click HighScore");
+		Until(h, () => h.Screen.Contains("Error"));
+		Assert.Contains("HighScores/Message: Error. Check connect internet", h.Screen);
+		Environment.SetEnvironmentVariable("WWW_SERVER", null);
+	}
+
+	[Fact]
+	public void J23_CameraPansWithinBoundsAndZoomStaysInRange()
+	{
+		var g = new Game(Game.Started());
+		g.Do("press Background", "drag 0 0", "release");
+		Camera cam = Camera.main;
+		g.Do("press 400 240");
+		for (int i = 0; i < 30; i++) g.Do("drag 0 0");
+		Assert.InRange(cam.transform.position.x, -1.68f * (15.5f - 5f), 1.68f * (15.5f - 5f));
+		g.Do("pinch 500", "pinch 500");
+		Assert.Equal(2f, cam.orthographicSize);
+		g.Do("pinch -300", "pinch -300", "pinch -300");
+		Assert.Equal(5.5f, cam.orthographicSize);
+	}
+
+	[Fact]
+	public void J24_AdsAndPlatformCalls()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnShop", "frames 10", "click Close", "frames 10");
+		Assert.Equal(new[] { "ShowFull", "HideBanner", "ShowBanner" }, AdsController.Instance.Asked.ToArray());
+		for (int i = 0; i < 6; i++) g.Do("send CallWindowsPhone AdsClick");
+		Assert.Equal(45, g.Main.RUBI);
+		g.Do("send QuangCao GetLife com.other.game");
+		Assert.Contains("[scene] LoadLevel canhbao", g.Log);
+	}
+
+	[Fact]
+	public void J25_Match3Board()
+	{
+		UnityEngine.Random.InitState(3);
+		var g = new Game(null, "BoardScript");
+		var board = g.Find<BoardScript>("Board");
+		Assert.Equal(64, board.Items.Count);
+		g.Do("key Space");
+		Assert.Contains(board.Items, i => i.IsMatched && !i.ItemChild.activeSelf);
+		g.Do("key Space");
+		Assert.All(board.Items, i => Assert.True(i.ItemChild.activeSelf));
+	}
+}
