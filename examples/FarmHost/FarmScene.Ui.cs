@@ -86,7 +86,7 @@ public static partial class FarmScene
 		var arrow = Spr("Arrow", null, -2, 1, -1);
 		var a = Add<ArrowScript>(arrow);
 		a.ListPos = new GameObject[9];
-		float[] px = { -2, -1.5f, 0, -7.5f, 6.6f, 0, -7.5f, 0, 1 }, py = { 1, 1.3f, 0, -4.2f, 0, 0.8f, -4.2f, 0, 1.5f };
+		float[] px = { -2, -1.5f, 0, -7.5f, 6.6f, 0, 2.2f, 2f, 1 }, py = { 1, 1.3f, 0, -4.2f, 0, 0.8f, 1.6f, 1.3f, 1.5f };
 		for (int i = 0; i < 9; i++) a.ListPos[i] = Obj("ArrowPos" + i, null, px[i], py[i]);
 
 		btnShop = Button<BtnOpenShopScript>("BtnShop", null, 740, 40);

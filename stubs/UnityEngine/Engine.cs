@@ -459,9 +459,10 @@ namespace UnityEngine
 				if (pair.Item1.destroyed || pair.Item2.destroyed) continue;
 				Send(pair.Item2.gameObject, "OnTriggerStay2D", pair.Item1, true);
 			}
+			// parted, or one side destroyed or deactivated
 			foreach (var pair in touching.Keys)
 			{
-				if (now.ContainsKey(pair) || pair.Item1.destroyed || pair.Item2.destroyed) continue;
+				if (now.ContainsKey(pair)) continue;
 				Send(pair.Item1.gameObject, "OnTriggerExit2D", pair.Item2, true);
 				Send(pair.Item2.gameObject, "OnTriggerExit2D", pair.Item1, true);
 			}
