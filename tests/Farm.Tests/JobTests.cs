@@ -1,6 +1,7 @@
 // One short test a job of ../shared/JOBS.md, run through the scene FarmHost builds and its commands.
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -213,5 +214,154 @@ public class JobTests
 		Assert.Contains(board.Items, i => i.IsMatched && !i.ItemChild.activeSelf);
 		g.Do("key Space");
 		Assert.All(board.Items, i => Assert.True(i.ItemChild.activeSelf));
+	}
+
+	[Fact]
+	public void J4_Tutorial()
+	{
+		var g = new Game();
+		Assert.True(MainCameraScript.IsFirst);
+		Assert.False(BtnOpenShopScript.mBtn.gameObject.activeSelf);
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "drag Soil3", "drag Soil6", "drag Soil4", "release",
+			"click Soil1", "press Seed1", "drag Soil1", "release",
+			"click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#0", "frames 10",
+			"press MillBottom", "drag 5 -3", "release", "click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release",
+			"click FastFinish", "click Mill(Clone)", "click ChickenCoopBase", "press Feed", "drag Chicken1", "release");
+		Assert.False(MainCameraScript.IsFirst);
+		Assert.Equal(1, PlayerPrefs.GetInt("First"));
+		Assert.True(BtnOpenShopScript.mBtn.gameObject.activeSelf);
+		Assert.True(btnSapXepScript.mBtn.gameObject.activeSelf);
+		Assert.True(btnCaiDatScript.mCaiDat.gameObject.activeSelf);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J8_FruitTree()
+	{
+		var g = new Game(Game.Started());
+		g.Main.LEVEL = 15;
+		g.Do("click BtnShop", "frames 10", "click Tab4", "click ListTree/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release");
+		Assert.Equal(2000 - 160, g.Main.COIN);
+		var tree = g.Find<CayLauNamScript>("AppleTree(Clone)");
+		tree.TimePlant -= 1000;
+		g.Do("frames 2", "click AppleTree(Clone)");
+		Assert.Equal(3, g.Kho.CayLauNams[0]);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J9_ClearObstacle()
+	{
+		var g = new Game(Game.Started());
+		int tools = g.Kho.VatPhams[4];
+		g.Do("click SmallStone", "click ToolItem");
+		Assert.Equal(tools - 1, g.Kho.VatPhams[4]);
+		Assert.Equal(4, g.Main.STAR);
+		Assert.False(g.Find<DaNhoScript>("SmallStone").gameObject.activeSelf);
+		g.Do("pause");
+		Assert.Contains("\"VATCAN\":\"1:0:1\"", File.ReadAllText(g.Prefs));
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J10_J11_BuyCoopAndAnimal()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#1", "frames 10", "press 0 0", "drag 5 -3", "release");
+		Assert.Equal(1995, g.Main.COIN);
+		Assert.Equal(2, ListAnimalCoteScript.ListMay.Count);
+		var coop = g.Find<AnimalCoteScript>("ChickenCoop");
+		int animals = coop.numHT;
+		g.Do("click BtnShop", "frames 10", "click Tab2", "click ListAnimal/Item(Clone)#0", "frames 10", "press 0 0", "drag ChickenCoop", "release");
+		Assert.Equal(1995 - 140, g.Main.COIN);
+		Assert.Equal(animals + 1, coop.numHT);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J12_FeedAndCollect()
+	{
+		var g = new Game(Game.Started());
+		g.Kho.ThucAns[0] = 5;
+		g.Do("click ChickenCoopBase", "press Feed", "drag Chicken1", "release");
+		var chicken = g.Find<AnimalScript>("Chicken1");
+		int fed = 0;
+		foreach (Transform t in chicken.transform.parent)
+			if (t.GetComponent<AnimalScript>() != null && !t.GetComponent<AnimalScript>().isHungry) fed++;
+		Assert.Equal(5 - fed, g.Kho.ThucAns[0]);
+		Assert.False(chicken.isHungry);
+		chicken.TimeBg -= 3600;
+		g.Do("frames 2", "click ChickenCoopBase", "press AnimalHand", "drag Chicken1", "release");
+		Assert.Equal(1, g.Kho.SPGiaSucs[0]);
+		Assert.Equal(1, g.Main.STAR);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J13_J14_BuyMachineAndProduce()
+	{
+		var g = new Game(Game.Started());
+		g.Kho.ThuHoachs[0] = 4;
+		g.Kho.ThuHoachs[1] = 2;
+		g.Do("click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#0", "frames 10", "press MillBottom", "drag 5 -3", "release");
+		Assert.Equal(1000, g.Main.COIN);
+		g.Do("click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release");
+		Assert.Equal(2, g.Kho.ThuHoachs[0]);
+		Assert.Equal(1, g.Kho.ThuHoachs[1]);
+		g.Do("click FastFinish", "click Mill(Clone)");
+		Assert.Equal(17, g.Main.RUBI);
+		Assert.True(g.Kho.ThucAns[0] > 0);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J17_DailyChest()
+	{
+		var g = new Game(Game.Started());
+		int before = g.Main.COIN + g.Main.STAR + g.Main.RUBI + g.Kho.VatPhams.Sum();
+		g.Do("click Chest", "frames 20");
+		Assert.Equal(1, g.Main.NUMRUONG);
+		Assert.True(g.Main.COIN + g.Main.STAR + g.Main.RUBI + g.Kho.VatPhams.Sum() > before);
+		Assert.Null(g.Find<RuongScript>("Chest"));
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J19_Decoration()
+	{
+		var g = new Game(Game.Started());
+		g.Main.LEVEL = 10;
+		g.Do("click BtnShop", "frames 10", "click Tab5", "click ListDecoration/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release");
+		Assert.Equal(1980, g.Main.COIN);
+		g.Do("click Rotate", "frames 10");
+		Assert.Equal(-1, g.Find<ItemTrangTriScript>("Decoration0(Clone)").transform.localScale.x);
+		g.Do("click Remove", "frames 2");
+		Assert.Equal(1996, g.Main.COIN);
+		Assert.Null(g.Find<ItemTrangTriScript>("Decoration0(Clone)"));
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void J20_ArrangeMode()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnMove");
+		Assert.True(MainCameraScript.isMove);
+		g.Do("press Soil1", "drag 5 -3", "release");
+		Assert.Equal(5f, g.Find<DatScript>("Soil1").transform.position.x, 1);
+		g.Do("press Soil2", "drag Soil3", "release");
+		Assert.Equal(-2.2f, g.Find<DatScript>("Soil2").transform.position.x, 1);
+		g.Do("click BtnMove");
+		Assert.False(MainCameraScript.isMove);
+	}
+
+	[Fact]
+	public void J26_Ambient()
+	{
+		var g = new Game(Game.Started());
+		Vector3 dog = g.Find<ChoScript>("Dog").transform.position;
+		g.Do("wait 2", "click ChickenCoopBase");
+		Assert.NotEqual(dog, g.Find<ChoScript>("Dog").transform.position);
+		Assert.Contains("[audio] play chicken", g.Log);
 	}
 }
