@@ -47,7 +47,11 @@ public class Game
 		return v;
 	}
 
-	public static string Started() { return "{\"First\":1}"; }
+	// Past the tutorial; with a level and coins, as saved in MAINVALUE (the shop's machines unlock at its start).
+	public static string Started(int level = 1, int coin = 2000)
+	{
+		return "{\"First\":1,\"MAINVALUE\":\"" + coin + ":0:20:1:1:0:0:" + level + "\"}";
+	}
 
 	public Game Do(params string[] commands)
 	{

@@ -1,0 +1,193 @@
+// The rules and error paths the jobs rest on, and the slips mended in src, through FarmHost's scene.
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class RuleTests
+{
+	static void Fill(Game g, int n)
+	{
+		foreach (var a in new[] { g.Kho.ThuHoachs, g.Kho.ThucAns, g.Kho.SPGiaSucs, g.Kho.Duongs, g.Kho.BapRangs, g.Kho.BanhMis, g.Kho.Bos, g.Kho.BanhNgots, g.Kho.AoLens })
+			for (int i = 0; i < a.Length; i++) a[i] = n;
+	}
+
+	static void BuyMachine(Game g, int index, string name)
+	{
+		g.Do("click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#" + index, "frames 10",
+			"press " + name + "Bottom", "drag 5 -3", "release");
+	}
+
+	[Fact]
+	public void FullGranaryAndStorageRefuse()
+	{
+		var g = new Game(Game.Started());
+		g.Main.SLK1 = 99;
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "release");
+		Assert.Contains("ThongBao: Granary is full!", g.Screen);
+		Assert.True(g.Find<DatScript>("Soil1").isPlant);
+		var chicken = g.Find<AnimalScript>("Chicken1");
+		chicken.setHungry(false);
+		chicken.TimeBg -= 3600;
+		g.Main.SLK2 = 100;
+		g.Do("frames 2", "click ChickenCoopBase", "press AnimalHand", "drag Chicken1", "release");
+		Assert.Contains("ThongBao: Storage is full!", g.Screen);
+		Assert.Equal(0, g.Kho.SPGiaSucs[0]);
+	}
+
+	[Fact]
+	public void ShopRefusesShortCoinsAndLockedItems()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#2", "frames 10");
+		Assert.Null(g.Find<AnimalCoteScript>("Cowshed(Clone)"));
+		g.Main.COIN = 0;
+		g.Do("click BtnShop", "frames 10", "click ListCote/Item(Clone)#0", "frames 10");
+		Assert.Contains("ThongBao: You don't have enough coin.", g.Screen);
+		Assert.Null(g.Find<DatScript>("Soil(Clone)"));
+	}
+
+	[Fact]
+	public void SeedOfferTakesGemsOrRefuses()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "drag Soil2", "release");
+		g.Kho.ThuHoachs[0] = 0;
+		g.Do("click Soil1", "press Seed1", "drag Soil1", "release", "click BuyWithGems");
+		Assert.Equal(18, g.Main.RUBI);
+		Assert.True(g.Find<DatScript>("Soil1").isPlant);
+		g.Main.RUBI = 1;
+		g.Do("click Soil2", "press Seed1", "drag Soil2", "release", "click BuyWithGems");
+		Assert.Contains("ThongBao: You don't have enough Gems", g.Screen);
+		Assert.False(g.Find<DatScript>("Soil2").isPlant);
+	}
+
+	[Fact]
+	public void DroppedSoilOnSoilAndAnimalAwayFromItsCoopCostNothing()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#0", "frames 10", "press Soil(Clone)", "drag Soil2", "release", "frames 2");
+		Assert.Null(g.Find<DatScript>("Soil(Clone)"));
+		g.Do("click BtnShop", "frames 10", "click Tab2", "click ListAnimal/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release", "frames 2");
+		Assert.Equal(2000, g.Main.COIN);
+		Assert.Null(g.Find<AnimalScript>("Chicken(Clone)"));
+	}
+
+	[Fact]
+	public void FullCoopRefusesAnAnimal()
+	{
+		var g = new Game(Game.Started());
+		var coop = g.Find<AnimalCoteScript>("ChickenCoop");
+		coop.numHT = coop.NumAni;
+		g.Do("click BtnShop", "frames 10", "click Tab2", "click ListAnimal/Item(Clone)#0", "frames 10", "press 0 0", "drag ChickenCoop", "release");
+		Assert.Contains("ThongBao: Chicken Coop is full!", g.Screen);
+		Assert.Equal(2000, g.Main.COIN);
+	}
+
+	[Fact]
+	public void MachineQueueFullShortOfResourceAndUnlock()
+	{
+		var g = new Game(Game.Started());
+		BuyMachine(g, 0, "Mill");
+		g.Do("click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release");
+		Assert.Contains("ThongBao: You don't have enough resource.", g.Screen);
+		Fill(g, 20);
+		for (int i = 0; i < 3; i++) g.Do("press Seed1", "drag Mill(Clone)", "release");
+		Assert.Contains("ThongBao: The queue is full.", g.Screen);
+		Assert.Equal(16, g.Kho.ThuHoachs[0]);
+		g.Do("click Unlock2");
+		Assert.Equal(20 - 9, g.Main.RUBI);
+		g.Do("press Seed1", "drag Mill(Clone)", "release");
+		Assert.Equal(14, g.Kho.ThuHoachs[0]);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void OrderShortOfItemsIsRefusedAndTwoTripsAreBothPaid()
+	{
+		var g = new Game(Game.Started());
+		g.Do("click BangTin", "frames 10", "click Order1", "click ChuyenHang", "frames 2");
+		Assert.Contains("ThongBao: You don't have enough resource!", g.Screen);
+		Assert.True(XeScript.mXe.gameObject.activeSelf);
+		var xeVe = XeVeScript.mXeVe;
+		xeVe.setCoin(10, 1);
+		xeVe.setCoin(20, 2);
+		g.Main.LEVEL = 45;
+		XeDiScript.mXeDi.setIn();
+		int coin = g.Main.COIN;
+		g.Do("wait 11");
+		Assert.Equal(coin + 30, g.Main.COIN);
+		Assert.Equal(3, g.Main.STAR);
+	}
+
+	[Fact]
+	public void LevelUpChainsGivesEveryRewardTypeAndStopsAtTheTablesEnd()
+	{
+		var g = new Game(Game.Started());
+		g.Main.STAR = 100;
+		barScript.mBar.updateValue();
+		Assert.Equal(6, g.Main.LEVEL);
+		Assert.Equal(20 + 2 * 4, g.Main.RUBI);
+		Assert.Equal(5, g.Kho.ThucAns[1]);
+		Assert.Equal(4, g.Kho.VatPhams[6]);
+		Assert.Equal(5, ImageItemShopScript.mItem.DonHang[0]);
+		g.Main.LEVEL = 45;
+		g.Main.STAR = 1000000;
+		barScript.mBar.updateValue();
+		Assert.Equal(45, g.Main.LEVEL);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void PopcornBoardQueuesItsTwoProductsAndFinishesCleanly()
+	{
+		var g = new Game(Game.Started(16, 5000));
+		BuyMachine(g, 5, "PopcornMachine");
+		Fill(g, 20);
+		g.Do("click PopcornMachine(Clone)");
+		Assert.False(BoardSXScript.mBoardSXScript.itemSx2.activeSelf);
+		Assert.Equal(1, BoardSXScript.mBoardSXScript.item3.id);
+		g.Do("press Seed3", "drag PopcornMachine(Clone)", "release");
+		g.Find<MaySXBapRangScript>("PopcornMachine(Clone)").timeBg -= 100000;
+		g.Do("frames 2", "click PopcornMachine(Clone)");
+		Assert.Equal(21, g.Kho.BapRangs[1]);
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "release", "click Soil1");
+		Assert.True(BoardSXScript.mBoardSXScript.itemSx2.activeSelf);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void BakeryQueueTakesStorageGoodsFromStorage()
+	{
+		var g = new Game(Game.Started(7, 2000));
+		BuyMachine(g, 1, "Bakery");
+		Fill(g, 20);
+		g.Main.SLK1 = 50;
+		g.Main.SLK2 = 50;
+		g.Do("click Bakery(Clone)", "press Seed1", "drag Bakery(Clone)", "release", "press Seed2", "drag Bakery(Clone)", "release");
+		Assert.Equal(19, g.Kho.SPGiaSucs[1]);
+		Assert.Equal(49, g.Main.SLK2);
+		var bakery = g.Find<MaySXBanhMyScript>("Bakery(Clone)");
+		for (int i = 0; i < 2; i++)
+		{
+			bakery.timeBg -= 100000;
+			g.Do("frames 2");
+		}
+		Assert.Equal(-1, bakery.idRun);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void OrderTypesEndWhenMachineKindsRunOut()
+	{
+		var g = new Game(Game.Started());
+		g.Main.LEVEL = 5;
+		ImageItemShopScript.mItem.UpdateDonHang();
+		Assert.Equal(1, ImageItemShopScript.mItem.DonHang[3]);
+		var order = g.Find<DonHangScript>("Order1");
+		var run = Task.Run(() => { for (int i = 0; i < 500; i++) order.RandomType(6); });
+		Assert.True(run.Wait(TimeSpan.FromSeconds(10)));
+		Assert.True(order.type.Count(t => t > 3) <= 1);
+	}
+}
