@@ -18,7 +18,6 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-		public Color color = Color.white;
 	}
 	public class MeshRenderer : Renderer { }
 
@@ -31,7 +30,6 @@ namespace UnityEngine
 	{
 		public Vector2 size = new Vector2(1, 1);
 		public Vector2 offset;
-		public bool isTrigger = true;
 
 		internal bool Bounds(out Vector2 min, out Vector2 max)
 		{
@@ -72,8 +70,6 @@ namespace UnityEngine
 		}
 		public void SetBool(string n, bool v) { Set(n, v); }
 		public void SetInteger(string n, int v) { Set(n, v); }
-		public void SetTrigger(string n) { Set(n, true); }
-		public bool GetBool(string n) { object v; return parameters.TryGetValue(n, out v) && v is bool && (bool)v; }
 		public int GetInteger(string n) { object v; return parameters.TryGetValue(n, out v) && v is int ? (int)v : 0; }
 	}
 	public sealed class AnimationEventStandIn
@@ -90,8 +86,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, mute, playOnAwake;
-		public float volume = 1;
+		public bool loop, playOnAwake;
 		public bool isPlaying { get; private set; }
 		public void Play()
 		{
@@ -112,7 +107,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 

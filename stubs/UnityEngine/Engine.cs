@@ -55,7 +55,7 @@ namespace UnityEngine
 			Loading = false; pendingLevel = null; LevelLoader = null;
 			pressWorld = pressUi = null; pendingDown = pendingUp = false; dragDistance = 0; pendingDelta = Vector2.zero;
 			Time.time = 0; Time.deltaTime = 0;
-			Input.keysDown.Clear(); Input.touchList = new Touch[0]; Input.mouseHeld = Input.mouseDown = Input.mouseUp = false;
+			Input.keysDown.Clear(); Input.touchList = new Touch[0]; Input.mouseHeld = false;
 		}
 
 		internal static void Register(GameObject go) { objects.Add(go); }
@@ -102,11 +102,6 @@ namespace UnityEngine
 			foreach (var t in go.transform.children) MarkAsset(t.gameObject);
 		}
 
-		public static GameObject Find(string name)
-		{
-			foreach (var go in objects) if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 
 		// ---- messages ----
@@ -336,7 +331,7 @@ namespace UnityEngine
 			else if (!toDestroy.Contains(obj)) toDestroy.Add(obj);
 		}
 
-		public static void DestroyNow(Object obj)
+		static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
 			var go = obj as GameObject;
@@ -370,7 +365,7 @@ namespace UnityEngine
 		public static void Press(Vector3 screen, GameObject world, GameObject ui)
 		{
 			Input.mousePosition = screen;
-			Input.mouseHeld = Input.mouseDown = true;
+			Input.mouseHeld = true;
 			pressWorld = world; pressUi = ui;
 			pendingDown = true; pendingUp = false;
 			pendingDelta = Vector2.zero; dragDistance = 0;
@@ -424,7 +419,6 @@ namespace UnityEngine
 			{
 				pendingUp = false;
 				Input.mouseHeld = false;
-				Input.mouseUp = true;
 				Send(pressWorld, "OnMouseUp", null, false);
 				if (pressUi != pressWorld) Send(pressUi, "OnMouseUp", null, false);
 				if (dragDistance < 10) Send(pressUi, "OnClick", null, false);
@@ -494,7 +488,6 @@ namespace UnityEngine
 			foreach (var o in toDestroy.ToArray()) DestroyNow(o);
 			toDestroy.Clear();
 			Input.keysDown.Clear();
-			Input.mouseDown = Input.mouseUp = false;
 			if (pendingLevel != null)
 			{
 				string level = pendingLevel;

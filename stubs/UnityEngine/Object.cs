@@ -46,7 +46,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -88,22 +87,10 @@ namespace UnityEngine
 			Engine.Added(c);
 			return c;
 		}
-		public Component AddComponent(Type type)
-		{
-			var c = (Component)Activator.CreateInstance(type, true);
-			Attach(c);
-			Engine.Added(c);
-			return c;
-		}
 
 		public T GetComponent<T>() where T : class
 		{
 			foreach (var c in components) if (c is T && !c.destroyed) return c as T;
-			return null;
-		}
-		public Component GetComponent(Type type)
-		{
-			foreach (var c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
 		public T GetComponentInChildren<T>() where T : class
@@ -118,18 +105,8 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public T[] GetComponents<T>() where T : class
-		{
-			var list = new List<T>();
-			foreach (var c in components) if (c is T && !c.destroyed) list.Add(c as T);
-			return list.ToArray();
-		}
-
-		public bool CompareTag(string t) { return tag == t; }
 		public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false); }
 		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value, true); }
-
-		public static GameObject Find(string name) { return Engine.Find(name); }
 	}
 
 	public class Component : Object
@@ -140,10 +117,7 @@ namespace UnityEngine
 		public string tag { get { return gameObjectValue.tag; } set { gameObjectValue.tag = value; } }
 		public override string name { get { return gameObjectValue.name; } set { gameObjectValue.name = value; } }
 		public T GetComponent<T>() where T : class { return gameObjectValue.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObjectValue.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : class { return gameObjectValue.GetComponentInChildren<T>(); }
-		public T[] GetComponents<T>() where T : class { return gameObjectValue.GetComponents<T>(); }
-		public bool CompareTag(string t) { return gameObjectValue.tag == t; }
 		public void SendMessage(string methodName) { gameObjectValue.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObjectValue.SendMessage(methodName, value); }
 	}
@@ -151,7 +125,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -235,6 +208,5 @@ namespace UnityEngine
 			Vector3 s = lossyScale, d = p - position;
 			return new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
 		}
-		public void Translate(Vector3 d) { localPosition += d; }
 	}
 }

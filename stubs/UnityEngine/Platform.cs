@@ -25,21 +25,16 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static Touch[] touchList = new Touch[0];
-		internal static bool mouseHeld, mouseDown, mouseUp;
+		internal static bool mouseHeld;
 
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 		public static int touchCount { get { return touchList.Length; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static Touch[] touches { get { return (Touch[])touchList.Clone(); } }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Log(message == null ? "Null" : message.ToString()); }
-		public static void LogError(object message) { Engine.Log("[error] " + message); }
 	}
 
 	public static class Application
