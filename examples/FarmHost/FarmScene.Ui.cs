@@ -187,6 +187,7 @@ public static partial class FarmScene
 		var name = Ui("NameBoard", null, 400, 240, 400, 200);
 		name.transform.localPosition = new Vector3(400, 240, -2);
 		var gn = Add<GetNameScript>(name);
+		Label("Title", name.transform, 0, 60, "Your name");
 		gn.InputName = Ui("Input", name.transform, 0, 20).AddComponent<UIInput>();
 		gn.BtOk = Ui("Ok", name.transform, 0, -60, 80, 40);
 	}

@@ -170,6 +170,7 @@ public class Host
 	{
 		var sb = new StringBuilder();
 		Camera cam = Camera.main;
+		if (cam != null) sb.AppendLine("Camera: " + cam.transform.position + " size " + cam.orthographicSize.ToString("0.00"));
 		foreach (var go in Engine.Objects)
 		{
 			if (!go.activeInHierarchy) continue;
