@@ -65,6 +65,13 @@ public class Game
 		return null;
 	}
 
+	// Puts n of every good in the warehouse.
+	public void Fill(int n)
+	{
+		foreach (var a in new[] { Kho.ThuHoachs, Kho.ThucAns, Kho.SPGiaSucs, Kho.CayLauNams, Kho.Duongs, Kho.BapRangs, Kho.BanhMis, Kho.Bos, Kho.BanhNgots, Kho.AoLens })
+			for (int i = 0; i < a.Length; i++) a[i] = n;
+	}
+
 	public MainCameraScript Main { get { return MainCameraScript.Instance; } }
 	public KhoScript Kho { get { return KhoScript.mKho; } }
 	public string Screen { get { return Host.Show(); } }

@@ -99,7 +99,7 @@ public class JobTests
 	public void J16_OrderDeliveredAndPaidOnReturn()
 	{
 		var g = new Game(Game.Started());
-		for (int i = 0; i < g.Kho.ThuHoachs.Length; i++) g.Kho.ThuHoachs[i] = 50;
+		g.Fill(50);
 		g.Do("click BangTin", "frames 10", "click Order1", "click ChuyenHang", "frames 2");
 		var order = g.Find<DonHangScript>("Order1");
 		int coin = g.Main.COIN, star = g.Main.STAR;

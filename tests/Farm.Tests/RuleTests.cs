@@ -7,12 +7,6 @@ using Xunit;
 
 public class RuleTests
 {
-	static void Fill(Game g, int n)
-	{
-		foreach (var a in new[] { g.Kho.ThuHoachs, g.Kho.ThucAns, g.Kho.SPGiaSucs, g.Kho.Duongs, g.Kho.BapRangs, g.Kho.BanhMis, g.Kho.Bos, g.Kho.BanhNgots, g.Kho.AoLens })
-			for (int i = 0; i < a.Length; i++) a[i] = n;
-	}
-
 	static void BuyMachine(Game g, int index, string name)
 	{
 		g.Do("click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#" + index, "frames 10",
@@ -92,7 +86,7 @@ public class RuleTests
 		BuyMachine(g, 0, "Mill");
 		g.Do("click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release");
 		Assert.Contains("ThongBao: You don't have enough resource.", g.Screen);
-		Fill(g, 20);
+		g.Fill(20);
 		for (int i = 0; i < 3; i++) g.Do("press Seed1", "drag Mill(Clone)", "release");
 		Assert.Contains("ThongBao: The queue is full.", g.Screen);
 		Assert.Equal(16, g.Kho.ThuHoachs[0]);
@@ -144,7 +138,7 @@ public class RuleTests
 	{
 		var g = new Game(Game.Started(16, 5000));
 		BuyMachine(g, 5, "PopcornMachine");
-		Fill(g, 20);
+		g.Fill(20);
 		g.Do("click PopcornMachine(Clone)");
 		Assert.False(BoardSXScript.mBoardSXScript.itemSx2.activeSelf);
 		Assert.Equal(1, BoardSXScript.mBoardSXScript.item3.id);
@@ -162,7 +156,7 @@ public class RuleTests
 	{
 		var g = new Game(Game.Started(7, 2000));
 		BuyMachine(g, 1, "Bakery");
-		Fill(g, 20);
+		g.Fill(20);
 		g.Main.SLK1 = 50;
 		g.Main.SLK2 = 50;
 		g.Do("click Bakery(Clone)", "press Seed1", "drag Bakery(Clone)", "release", "press Seed2", "drag Bakery(Clone)", "release");
