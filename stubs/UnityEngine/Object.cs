@@ -28,8 +28,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation, null); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null, null); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation, null); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DontDestroyOnLoad(Object target)

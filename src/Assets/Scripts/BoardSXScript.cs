@@ -60,7 +60,6 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 1;
-        itemSx2.SetActive(true);
         item1.setValueTH(3); item2.setValueTH(4); item3.setValueTH(5);
     }
     public void PlantCrop2()
@@ -69,7 +68,6 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 2;
-        itemSx2.SetActive(true);
         item1.setValueTH(6); item2.setValueTH(7); item3.setValueTH(8);
     }
     public void PlantCrop3()
@@ -78,7 +76,6 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 3;
-        itemSx2.SetActive(true);
         item1.setValueTH(9); item2.setValueTH(10); item3.setValueTH(11);
     }
     public void PlantCrop4()
@@ -87,7 +84,6 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 2;
-        itemSx2.SetActive(true);
         item1.setValueTH(12); item2.setValueTH(13); item3.setValueTH(8);
     }
 
@@ -195,7 +191,6 @@ public class BoardSXScript : MonoBehaviour {
         btnSelect.SetActive(true);
         muiten.SetActive(true);
         pos = 1;
-        itemSx2.SetActive(true);
         item1.setValueThucAn(3); item2.setValueThucAn(4); item3.setValueThucAn(5);
     }
 }
