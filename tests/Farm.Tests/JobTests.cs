@@ -42,9 +42,14 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_EscapeSavesAndQuits()
+	public void J3_SavesEveryFiveMinutesAndOnEscape()
 	{
 		var g = new Game(Game.Started());
+		g.Main.COIN = 666;
+		var timeSave = typeof(MainCameraScript).GetField("timeSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		timeSave.SetValue(g.Main, (double)timeSave.GetValue(g.Main) - 5);
+		g.Do("frames 1");
+		Assert.Contains("\"MAINVALUE\":\"666:", File.ReadAllText(g.Prefs));
 		g.Main.COIN = 777;
 		g.Do("key Escape");
 		Assert.Contains("\"MAINVALUE\":\"777:", File.ReadAllText(g.Prefs));
