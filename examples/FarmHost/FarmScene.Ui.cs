@@ -22,13 +22,16 @@ public static partial class FarmScene
 		SubPrefab = Prefab(sub);
 	}
 
-	// A notice label that slides in and, as its clip ends, calls endRun.
+	// A notice label that slides in and, as its clip ends, calls endRun; isRun false slides it out.
 	static GameObject Notice<T>(string name, float y) where T : MonoBehaviour, new()
 	{
-		var go = Ui(name, null, 400, y);
+		var go = Ui(name, null, 1400, y);
 		Add<UILabel>(go);
 		Add<T>(go);
-		Anim(go, ("isRun", true, "endRun", 2f));
+		var clip = Add<ClipStandIn>(go);
+		clip.shown = new Vector3(400, y, 0);
+		clip.hidden = go.transform.localPosition;
+		Anim(go, ("isRun", true, "ClipShow", 0f), ("isRun", true, "endRun", 2f), ("isRun", false, "ClipHide", 0f));
 		return go;
 	}
 
@@ -86,7 +89,8 @@ public static partial class FarmScene
 		var arrow = Spr("Arrow", null, -2, 1, -1);
 		var a = Add<ArrowScript>(arrow);
 		a.ListPos = new GameObject[9];
-		float[] px = { -2, -1.5f, 0, -7.5f, 6.6f, 0, 2.2f, 2f, 1 }, py = { 1, 1.3f, 0, -4.2f, 0, 0.8f, 1.6f, 1.3f, 1.5f };
+		// 3 over BtnShop (740, 40) and 4 over the open shop's Tab3 (300, 410), as the camera starts; 7 and 8 over the coop board's Feed and AnimalHand
+		float[] px = { -2, -1.5f, 0, 7.08f, -2.08f, 0, 2.2f, 2f, 1 }, py = { 1, 1.3f, 0, -4.17f, 3.54f, 0.8f, 1.6f, 0.7f, 0.9f };
 		for (int i = 0; i < 9; i++) a.ListPos[i] = Obj("ArrowPos" + i, null, px[i], py[i]);
 
 		btnShop = Button<BtnOpenShopScript>("BtnShop", null, 740, 40);
@@ -297,10 +301,11 @@ public static partial class FarmScene
 
 	static void BuildBoards()
 	{
-		// The seed and machine board, in the world beside what was clicked.
+		// The seed and machine board, in the world beside what was clicked: the scripts put it 5 right and 1.5 below
+		// the object, and its panel shows above the object.
 		var sx = Obj("BoardSX", null, 20, 0, -1);
 		var b = Add<BoardSXScript>(sx);
-		var t = sx.transform;
+		var t = Obj("Panel", sx.transform, -5, 2.5f).transform;
 		b.Infor1 = Text("Infor1", t, -1, 1); b.Infor2 = Text("Infor2", t, 0, 1); b.Infor3 = Text("Infor3", t, 1, 1);
 		b.itemSx1 = Tool("Seed1", t, -1, 0, "thuhoach");
 		b.itemSx2 = Tool("Seed2", t, 0, 0, "thuhoach");
@@ -343,8 +348,9 @@ public static partial class FarmScene
 
 		var ab = Tagged(Obj("BoardAnimal", null, 20, 6, -1), "boardAnimal");
 		var an = Add<BoardAnimalScript>(ab);
-		an.BanTay = Tool("AnimalHand", ab.transform, -0.5f, 0, "bantay");
-		an.ThucAn = Tool("Feed", ab.transform, 0.5f, 0, "thucan");
+		// below the coop's animals, so that the board does not touch them as it opens
+		an.BanTay = Tool("AnimalHand", ab.transform, -0.5f, -0.6f, "bantay");
+		an.ThucAn = Tool("Feed", ab.transform, 0.5f, -0.6f, "thucan");
 
 		var tt = Obj("BoardDecoration", null, 20, 9, -1);
 		Add<BaadTrangTriScript>(tt);

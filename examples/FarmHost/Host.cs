@@ -76,9 +76,10 @@ public class Host
 			string name = string.Join(" ", a, at, a.Length - at);
 			GameObject go = Named(name);
 			if (go == null) { Console.WriteLine("no object " + name); return false; }
-			if (go.layer == Engine.UILayer) { ui = go; screen = go.transform.position; return true; }
+			screen = go.layer == Engine.UILayer ? go.transform.position : Camera.main.WorldToScreenPoint(go.transform.position);
+			if (OffScreen(screen)) { Console.WriteLine(name + " is off the screen"); return false; }
+			if (go.layer == Engine.UILayer) { ui = go; return true; }
 			world = go;
-			screen = Camera.main.WorldToScreenPoint(go.transform.position);
 		}
 		ui = Engine.Hit(screen, true);
 		return true;
@@ -126,6 +127,10 @@ public class Host
 					new Touch { fingerId = 0, position = new Vector2(200 - amount, 240), deltaPosition = new Vector2(-amount, 0), phase = TouchPhase.Moved },
 					new Touch { fingerId = 1, position = new Vector2(600 + amount, 240), deltaPosition = new Vector2(amount, 0), phase = TouchPhase.Moved });
 				Frames(1);
+				Engine.SetTouches(
+					new Touch { fingerId = 0, position = new Vector2(200 - amount, 240), phase = TouchPhase.Ended },
+					new Touch { fingerId = 1, position = new Vector2(600 + amount, 240), phase = TouchPhase.Ended });
+				Frames(1);
 				Engine.SetTouches();
 				Frames(1);
 				break;
@@ -157,6 +162,11 @@ public class Host
 		return true;
 	}
 
+	static bool OffScreen(Vector3 p)
+	{
+		return p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height;
+	}
+
 	// An object and its children, with what is hidden.
 	public static string Tree(Transform t, string indent)
 	{
@@ -177,7 +187,7 @@ public class Host
 			string text = go.GetComponent<UILabel>()?.text ?? go.GetComponent<TextMesh>()?.text;
 			if (string.IsNullOrEmpty(text)) continue;
 			Vector3 p = go.layer == Engine.UILayer || cam == null ? go.transform.position : cam.WorldToScreenPoint(go.transform.position);
-			if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+			if (OffScreen(p)) continue;
 			string path = go.name;
 			for (Transform t = go.transform.parent; t != null && t != FarmScene.UIRoot; t = t.parent) path = t.name + "/" + path;
 			sb.AppendLine(path + ": " + text);

@@ -63,7 +63,11 @@ namespace UnityEngine
 			object old;
 			bool changed = !parameters.TryGetValue(n, out old) || !Equals(old, v);
 			parameters[n] = v;
-			if (!changed || !gameObject.activeInHierarchy) return;
+			if (!changed) return;
+			// a transition leaves the old clip: its events that have not fired yet are dropped
+			foreach (var e in events)
+				if (e.parameter == n && old != null && Equals(e.value, old)) Engine.Unschedule(gameObject, e.method);
+			if (!gameObject.activeInHierarchy) return;
 			foreach (var e in events)
 				if (e.parameter == n && Equals(e.value, v)) Engine.Schedule(null, gameObject, e.method, e.delay);
 		}

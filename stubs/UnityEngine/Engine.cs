@@ -168,11 +168,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (var co in coroutines) if (co.owner == (object)owner) co.done = true;
-		}
-
 		static void Step(Coroutine co)
 		{
 			co.www = null; co.waitFor = null; co.waitUntil = 0;
@@ -215,6 +210,11 @@ namespace UnityEngine
 		internal static void Schedule(MonoBehaviour b, GameObject target, string method, float delay)
 		{
 			scheduled.Add(new Scheduled { behaviour = b, target = target, method = method, at = Time.time + delay });
+		}
+
+		internal static void Unschedule(GameObject target, string method)
+		{
+			scheduled.RemoveAll(s => s.behaviour == null && s.target == target && s.method == method);
 		}
 
 		static void RunScheduled()
@@ -287,7 +287,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
-					bool serialized = engine || (f.IsPublic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false)) || f.IsDefined(typeof(SerializeField), false);
+					bool serialized = engine || (f.IsPublic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false));
 					if (!serialized || (!engine && typeof(IDictionary).IsAssignableFrom(f.FieldType))) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}

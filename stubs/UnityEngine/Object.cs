@@ -6,7 +6,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 
 	public class Object
 	{
@@ -130,7 +129,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public void Invoke(string methodName, float time) { Engine.Schedule(this, null, methodName, time); }
 		public static void print(object message) { Debug.Log(message); }
 	}

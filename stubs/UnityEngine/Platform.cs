@@ -8,9 +8,9 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, Return, Escape, LeftArrow, RightArrow, UpArrow, DownArrow }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, Android, IPhonePlayer, WP8Player }
+	public enum KeyCode { None, Space, Escape }
+	public enum TouchPhase { Moved, Ended, Canceled }
+	public enum RuntimePlatform { LinuxPlayer, Android }
 
 	public struct Touch
 	{
@@ -72,28 +72,19 @@ namespace UnityEngine
 			Values[key] = JsonSerializer.SerializeToElement(value);
 			Save();
 		}
-		public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
+		static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			JsonElement v;
 			return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out int i) ? i : defaultValue;
 		}
-		public static float GetFloat(string key, float defaultValue = 0)
-		{
-			JsonElement v;
-			return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
-		}
 		public static string GetString(string key, string defaultValue = "")
 		{
 			JsonElement v;
 			return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
 		}
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 
 	public sealed class WWWForm

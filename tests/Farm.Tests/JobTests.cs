@@ -323,6 +323,8 @@ public class JobTests
 	public void J17_DailyChest()
 	{
 		var g = new Game(Game.Started());
+		var chest = g.Find<RuongScript>("Chest");
+		chest.transform.position = chest.pos[0].transform.position;  // a third of the starts put it off the map
 		int before = g.Main.COIN + g.Main.STAR + g.Main.RUBI + g.Kho.VatPhams.Sum();
 		g.Do("click Chest", "frames 20");
 		Assert.Equal(1, g.Main.NUMRUONG);

@@ -369,8 +369,11 @@ public class ChuongScript : MonoBehaviour {
 				parent.transform.position = parPos;
 			} else {
 				Destroy(parent);
+				BaadTrangTriScript.mBoard.gameObject.SetActive(false);
 			}
 		}
+		MainCameraScript.isAddNew = false;
+		isAddNew = false;
 	}
 
 	public void TrangTriRota() {

@@ -15,6 +15,7 @@ public class SoundScript : MonoBehaviour {
 	void OnClick(){
 		FarmAudios.OnSound = !FarmAudios.OnSound;
 		FarmAudios.OnMusic = !FarmAudios.OnMusic;
+		FarmAudios.Instance.SaveInfor ();
 		FarmAudios.Instance.PlayBgSound1 (FarmAudios.OnMusic);
 		if(FarmAudios.OnSound){
 			this.gameObject.GetComponent<UI2DSprite>().sprite2D = On;

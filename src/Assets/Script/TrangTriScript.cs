@@ -43,6 +43,8 @@ public class TrangTriScript : MonoBehaviour {
 		}
 		if(listSave!=string.Empty && listSave!=null){
 			PlayerPrefs.SetString("ListTrangTri",listSave.Substring(0,listSave.Length-1));
+		}else{
+			PlayerPrefs.SetString("ListTrangTri",listSave);
 		}
 	}
 

@@ -29,6 +29,7 @@ public class ItemTrangTriScript : MonoBehaviour {
     public void setRemove()
     {
         MainCameraScript.Instance.COIN += 80 * ThuHoachScript.ListThuHoach.PriceTrangTri[ID] / 100;
+        barScript.mBar.updateValue();
         TrangTriScript.ListMay.Remove(this.gameObject);
         Destroy(this.gameObject);
 

@@ -47,6 +47,10 @@ public class ListCayLNScript : MonoBehaviour
         {
             PlayerPrefs.SetString("ListCayLN", str.Substring(0, str.Length - 1));
         }
+        else
+        {
+            PlayerPrefs.SetString("ListCayLN", str);
+        }
     }
 
 
