@@ -30,7 +30,7 @@ public class JobTests
 		var g = new Game(Game.Started());
 		g.Main.COIN = 1234;
 		g.Kho.ThuHoachs[3] = 9;
-		g.Do("pause");
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "release", "pause");
 		string saved = File.ReadAllText(g.Prefs);
 		foreach (var key in new[] { "MAINVALUE", "KHO", "ListSoil", "ListAnimalCote", "VATCAN", "VATCAN1", "Kho1", "Kho2" })
 			Assert.Contains("\"" + key + "\"", saved);
@@ -38,6 +38,9 @@ public class JobTests
 		Assert.Equal(1234, h.Main.COIN);
 		Assert.Equal(9, h.Kho.ThuHoachs[3]);
 		Assert.Equal(6, ListSoilScript.ListMay.Count);
+		// the harvested soil comes back empty, the other five still planted
+		Assert.Equal(new[] { false, true, true, true, true, true },
+			ListSoilScript.ListMay.OrderBy(s => -s.transform.position.y).ThenBy(s => s.transform.position.x).Select(s => s.GetComponent<DatScript>().isPlant));
 		h.NoExceptions();
 	}
 
@@ -121,12 +124,17 @@ public class JobTests
 	public void J18_LevelUpGivesTheRewardOfTheLevelLeft()
 	{
 		var g = new Game(Game.Started());
-		g.Main.STAR = 10;
-		barScript.mBar.updateValue();
-		g.Do("frames 2");
+		// six harvests, four replanted, grown and harvested again: 10 stars, LEVELSTAR[1]
+		g.Do("click Soil1", "press Sickle", "drag Soil1", "drag Soil2", "drag Soil3", "drag Soil6", "drag Soil5", "drag Soil4", "release",
+			"click Soil1", "press Seed1", "drag Soil1", "drag Soil2", "drag Soil3", "drag Soil6", "release");
+		foreach (var soil in ListSoilScript.ListMay.Where(s => s.GetComponent<DatScript>().isPlant))
+			soil.GetComponent<DatScript>().Crop.GetComponent<CropScript>().TimePlant -= 100;  // they grow by the clock
+		int reward = g.Kho.ThuHoachs[2] + 3;  // LEVELDATA[0]: 85 coins, 4 of good 1, 3 of good 2
+		g.Do("frames 2", "click Soil1", "press Sickle", "drag Soil1", "drag Soil2", "drag Soil3", "drag Soil6", "release", "frames 2");
+		Assert.Equal(10, g.Main.STAR);
 		Assert.Equal(2, g.Main.LEVEL);
 		Assert.Equal(2085, g.Main.COIN);
-		Assert.Equal(4, g.Kho.ThuHoachs[1]);
+		Assert.Equal(reward, g.Kho.ThuHoachs[2]);
 		Assert.Contains("LevelUp: Level 2", g.Screen);
 		Assert.True(GetNameScript.mBoard.gameObject.activeSelf);
 		g.NoExceptions();
@@ -145,6 +153,8 @@ public class JobTests
 		g.Do("click Background");
 		Assert.False(btnCaiDatScript.mCaiDat.CaiDat.activeSelf);
 		Assert.False(MainCameraScript.isCD);
+		new Game(File.ReadAllText(g.Prefs));
+		Assert.False(FarmAudios.OnSound);  // the setting is kept
 	}
 
 	static void Until(Game g, Func<bool> done)
@@ -185,11 +195,14 @@ public class JobTests
 	public void J23_CameraPansWithinBoundsAndZoomStaysInRange()
 	{
 		var g = new Game(Game.Started());
-		g.Do("press Background", "drag 0 0", "release");
 		Camera cam = Camera.main;
-		g.Do("press 400 240");
-		for (int i = 0; i < 30; i++) g.Do("drag 0 0");
-		Assert.InRange(cam.transform.position.x, -1.68f * (15.5f - 5f), 1.68f * (15.5f - 5f));
+		for (int i = 0; i < 3; i++) g.Do("press Background", "drag BtnSettings", "release");
+		// stopped at the bounds for size 5
+		Assert.Equal(1.68f * (15.5f - 5f), cam.transform.position.x, 3);
+		Assert.Equal(15.5f - 5f, cam.transform.position.y, 3);
+		g.Do("pinch 40", "press Background", "drag BtnShop", "release");
+		Assert.Equal(4f, cam.orthographicSize);
+		Assert.True(cam.transform.position.x < 1.68f * (15.5f - 5f) - 5);
 		g.Do("pinch 500", "pinch 500");
 		Assert.Equal(2f, cam.orthographicSize);
 		g.Do("pinch -300", "pinch -300", "pinch -300");

@@ -1,5 +1,6 @@
 // The rules and error paths the jobs rest on, and the slips mended in src, through FarmHost's scene.
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -66,6 +67,37 @@ public class RuleTests
 		g.Do("click BtnShop", "frames 10", "click Tab2", "click ListAnimal/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release", "frames 2");
 		Assert.Equal(2000, g.Main.COIN);
 		Assert.Null(g.Find<AnimalScript>("Chicken(Clone)"));
+	}
+
+	[Fact]
+	public void DecorationIsPaidOnceRefundedOnScreenAndRemovedForGood()
+	{
+		var g = new Game(Game.Started(10));
+		g.Do("click BtnShop", "frames 10", "click Tab5", "click ListDecoration/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release", "pause",
+			"click BtnMove", "click Decoration0(Clone)");
+		Assert.Equal(1980, g.Main.COIN);
+		Assert.Single(TrangTriScript.ListMay);
+		g.Do("click Remove");
+		Assert.Contains("Bar/Coin: 1996", g.Screen);
+		g.Do("click BtnMove", "pause");
+		var h = new Game(File.ReadAllText(g.Prefs));
+		Assert.Null(h.Find<ItemTrangTriScript>("Decoration0(Clone)"));
+		// one dropped onto a soil goes with its board
+		h.Do("click BtnShop", "frames 10", "click Tab5", "click ListDecoration/Item(Clone)#0", "frames 10", "press 0 0", "drag Soil1", "release", "frames 2");
+		Assert.Null(h.Find<ItemTrangTriScript>("Decoration0(Clone)"));
+		Assert.False(BaadTrangTriScript.mBoard.gameObject.activeSelf);
+		h.NoExceptions();
+	}
+
+	[Fact]
+	public void ClearedDeadTreeStaysCleared()
+	{
+		var g = new Game("{\"First\":1,\"MAINVALUE\":\"2000:0:20:1:1:0:0:15\",\"ListCayLN\":\"0#5:-3:0#3#0#0\"}");
+		g.Do("frames 2", "click AppleTree(Clone)", "click ToolItem", "pause");
+		Assert.Equal(8, g.Main.STAR);
+		var h = new Game(File.ReadAllText(g.Prefs));
+		Assert.Null(h.Find<CayLauNamScript>("AppleTree(Clone)"));
+		h.NoExceptions();
 	}
 
 	[Fact]
