@@ -123,13 +123,14 @@ public class Host
 			case "pinch":
 				// two fingers 400 px apart move AMOUNT px apart (negative: together)
 				float amount = Math.Max(-390, float.Parse(a[1], CultureInfo.InvariantCulture)) / 2;
-				Engine.SetTouches(
-					new Touch { fingerId = 0, position = new Vector2(200 - amount, 240), deltaPosition = new Vector2(-amount, 0), phase = TouchPhase.Moved },
-					new Touch { fingerId = 1, position = new Vector2(600 + amount, 240), deltaPosition = new Vector2(amount, 0), phase = TouchPhase.Moved });
+				var t0 = new Touch { fingerId = 0, position = new Vector2(200 - amount, 240), deltaPosition = new Vector2(-amount, 0), phase = TouchPhase.Moved };
+				var t1 = new Touch { fingerId = 1, position = new Vector2(600 + amount, 240), deltaPosition = new Vector2(amount, 0), phase = TouchPhase.Moved };
+				Engine.SetTouches(t0, t1);
 				Frames(1);
-				Engine.SetTouches(
-					new Touch { fingerId = 0, position = new Vector2(200 - amount, 240), phase = TouchPhase.Ended },
-					new Touch { fingerId = 1, position = new Vector2(600 + amount, 240), phase = TouchPhase.Ended });
+				// the fingers lift: one frame with both touches ended
+				t0.phase = t1.phase = TouchPhase.Ended;
+				t0.deltaPosition = t1.deltaPosition = Vector2.zero;
+				Engine.SetTouches(t0, t1);
 				Frames(1);
 				Engine.SetTouches();
 				Frames(1);

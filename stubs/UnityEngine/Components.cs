@@ -66,7 +66,7 @@ namespace UnityEngine
 			if (!changed) return;
 			// a transition leaves the old clip: its events that have not fired yet are dropped
 			foreach (var e in events)
-				if (e.parameter == n && old != null && Equals(e.value, old)) Engine.Unschedule(gameObject, e.method);
+				if (e.parameter == n && Equals(e.value, old)) Engine.Unschedule(gameObject, e.method);
 			if (!gameObject.activeInHierarchy) return;
 			foreach (var e in events)
 				if (e.parameter == n && Equals(e.value, v)) Engine.Schedule(null, gameObject, e.method, e.delay);

@@ -8,7 +8,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, Escape }
+	public enum KeyCode { Space, Escape }
 	public enum TouchPhase { Moved, Ended, Canceled }
 	public enum RuntimePlatform { LinuxPlayer, Android }
 
