@@ -75,6 +75,7 @@ public class MaySXBoScript : MonoBehaviour {
 			{
 				mAni = image.GetComponent<Animator>();
 				mAni.SetBool("isRun",true);
+				isRun = true;
 			}
 
 			string []temp1 = temp[1].Split(new char[] {':'});
@@ -156,8 +157,8 @@ public class MaySXBoScript : MonoBehaviour {
 		
 		if(idWait[0]>=0) 
 		{							
+			timeBg = System.Math.Min(timeBg + timesx[idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0] ;
-			timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if(idWait[1]>=0)
 			{
 				idWait[0] =  idWait[1];
@@ -276,7 +277,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 1; 
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -302,7 +302,6 @@ public class MaySXBoScript : MonoBehaviour {
 
 				MainCameraScript.Instance.SLK2 -= 2; 
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -327,7 +326,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 3; 
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -360,7 +358,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 1; 
 				
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -387,7 +384,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 2; 
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -413,7 +409,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 3; 
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -447,7 +442,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 1; 
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -473,7 +467,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 2;
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{
@@ -498,7 +491,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 3;
 
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 
 				if(!isFull && !isRun)
 				{

@@ -47,7 +47,8 @@ public class MaySXBanhMyScript : MonoBehaviour
 			mAni = image.GetComponent<Animator>();
 			mAniO = ongkhoi.GetComponent<Animator>();
                mAni.SetBool("isRun",true);
-               mAniO.SetBool("isRun", false);
+               isRun = true;
+               mAniO.SetBool("isRun", true);
 
 			}
 			string[] tmp1=tmp[1].Split(':');
@@ -121,8 +122,8 @@ public class MaySXBanhMyScript : MonoBehaviour
 		thuhoach[idRun]++;
 		setThuHoach();
 		if(idWait[0]>=0){
+			timeBg = Math.Min(timeBg + timesx[idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun=idWait[0];
-			timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if(idWait[1]>=0){
 			    idWait[0]=idWait[1];
 				if(idWait[2]>=0){
@@ -213,7 +214,6 @@ public class MaySXBanhMyScript : MonoBehaviour
 					g.GetComponent<SubScript>().SubThuHoach(0, 3, 0);
 					KhoScript.mKho.ThuHoachs[0] -= 3;
 					MainCameraScript.Instance.SLK1 -= 3;
-					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
 						mAni.SetBool("isRun", true);
@@ -237,7 +237,6 @@ public class MaySXBanhMyScript : MonoBehaviour
 					MainCameraScript.Instance.SLK1 -= 2;
 					KhoScript.mKho.SPGiaSucs[1] -= 1;
 					MainCameraScript.Instance.SLK2 -= 1;
-					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
 						mAni.SetBool("isRun", true);
@@ -263,7 +262,6 @@ public class MaySXBanhMyScript : MonoBehaviour
 					KhoScript.mKho.SPGiaSucs[0] -= 2;
 					MainCameraScript.Instance.SLK2 -= 4;
 					KhoScript.mKho.Duongs[1] -= 2;
-					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
 						mAni.SetBool("isRun", true);
@@ -290,7 +288,6 @@ public class MaySXBanhMyScript : MonoBehaviour
 					g.GetComponent<SubScript>().SubThuHoach(0, 3, 0);
 					KhoScript.mKho.ThuHoachs[0] -= 3;
 					MainCameraScript.Instance.SLK1 -= 3;
-					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
 						mAni.SetBool("isRun", true);
@@ -314,7 +311,6 @@ public class MaySXBanhMyScript : MonoBehaviour
 					MainCameraScript.Instance.SLK1 -= 2;
 					KhoScript.mKho.SPGiaSucs[1] -= 1;
 					MainCameraScript.Instance.SLK2 -= 1;
-					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
 						mAni.SetBool("isRun", true);
@@ -340,7 +336,6 @@ public class MaySXBanhMyScript : MonoBehaviour
 					KhoScript.mKho.SPGiaSucs[0] -= 2;
 					KhoScript.mKho.Duongs[1] -= 2;
 					MainCameraScript.Instance.SLK2 -= 4;
-					timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 					if (!isFull && !isRun)
 					{
 						mAni.SetBool("isRun", true);
@@ -367,7 +362,6 @@ public class MaySXBanhMyScript : MonoBehaviour
                     g.GetComponent<SubScript>().SubThuHoach(0, 3, 0);
                     KhoScript.mKho.ThuHoachs[0] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-                    timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -391,7 +385,6 @@ public class MaySXBanhMyScript : MonoBehaviour
                     MainCameraScript.Instance.SLK1 -= 2;
                     KhoScript.mKho.SPGiaSucs[1] -= 1;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -417,7 +410,6 @@ public class MaySXBanhMyScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 2;
 					MainCameraScript.Instance.SLK2-=4;
                     KhoScript.mKho.Duongs[1] -= 2;
-                    timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);

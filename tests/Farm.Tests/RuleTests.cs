@@ -205,6 +205,57 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void MachinesKeepTheRunningItemsTimeWhenQueuedBehindAndAfterAnAbsence()
+	{
+		KeepsTime<MayTronTAScript>("ListThucAn", "Mill");
+		KeepsTime<MaySXBanhMyScript>("ListBanhMy", "Bakery");
+		KeepsTime<MaySXBoScript>("ListBo", "DairyFarm");
+		KeepsTime<MaySXDuong>("ListDuong", "CandyProcessor");
+		KeepsTime<MaySXBanhNgotScript>("ListBanhNgot", "PieOven");
+		KeepsTime<MaySXBapRangScript>("ListBapRang", "PopcornMachine");
+		KeepsTime<MaySXAoLenScript>("ListAoLen", "Loom");
+	}
+
+	static Game WithMachine(string key, string data)
+	{
+		var g = new Game(Game.Started(16, 5000).TrimEnd('}') + ",\"" + key + "\":\"" + data + "#0:0#3:-3:0\"}");
+		g.Fill(20);
+		return g;
+	}
+
+	static void KeepsTime<T>(string key, string name) where T : Component
+	{
+		double now = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+		// saved running product 0 for 100 s: it comes back running, and a product queued behind it leaves its start
+		var g = WithMachine(key, "0#-1:-2:-2#" + (now - 100));
+		dynamic m = g.Find<T>(name + "(Clone)");
+		Assert.True(m.isRun, name);
+		g.Do("click " + name + "(Clone)");
+		Assert.Contains("Timer/time: ", g.Screen);
+		double start = m.timeBg;
+		g.Do("press Seed1", "drag " + name + "(Clone)", "release");
+		Assert.Equal(0, m.idWait[0]);
+		Assert.Equal(start, m.timeBg);
+		// saved a day ago with product 1 waiting: both were done while away
+		g = WithMachine(key, "0#1:-1:-2#" + (now - 86400));
+		g.Do("frames 3");
+		m = g.Find<T>(name + "(Clone)");
+		Assert.Equal(1, m.thuhoach[1]);
+		Assert.Equal(-1, m.idRun);
+		g.NoExceptions();
+	}
+
+	[Fact]
+	public void PopcornQueueCountsWhatLeavesTheWarehouse()
+	{
+		var g = WithMachine("ListBapRang", "-1#-1:-1:-2#0");
+		g.Main.SLK1 = 50;
+		for (int i = 0; i < 3; i++) g.Do("click PopcornMachine(Clone)", "press Seed1", "drag PopcornMachine(Clone)", "release", "click Background");
+		Assert.Equal(14, g.Kho.ThuHoachs[1]);
+		Assert.Equal(44, g.Main.SLK1);
+	}
+
+	[Fact]
 	public void OrderTypesEndWhenMachineKindsRunOut()
 	{
 		var g = new Game(Game.Started());

@@ -52,6 +52,7 @@ public class MaySXDuong : MonoBehaviour {
 			if(idRun >= 0){
 				mAni = GetComponentInChildren<Animator>();
 				mAni.SetBool("isRun", true);
+				isRun = true;
 			}
 			string[] b = a[1].Split(':');
 			idWait[0] = int.Parse(b[0]);
@@ -109,8 +110,8 @@ public class MaySXDuong : MonoBehaviour {
 		thuhoach[idRun]++;
 		setThuHoach();
 		if(idWait[0] >= 0){
+			timeBg = Math.Min(timeBg + timesx[idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0];
-			timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if(idWait[1] >= 0){
 				idWait[0] = idWait[1];
 				if(idWait[2] >= 0){
@@ -187,7 +188,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -203,7 +203,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -219,7 +218,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -240,7 +238,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -256,7 +253,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -272,7 +268,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -293,7 +288,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -309,7 +303,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;
@@ -325,7 +318,6 @@ public class MaySXDuong : MonoBehaviour {
 				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun", true);
 					isRun = true;

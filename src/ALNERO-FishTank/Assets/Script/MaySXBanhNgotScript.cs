@@ -61,6 +61,7 @@ public class MaySXBanhNgotScript : MonoBehaviour
             {
                 mAni = GetComponent<Animator>();
                 mAni.SetBool("isRun", true);
+                isRun = true;
             }
             string[] arr1 = arrays[1].Split(':');
             idWait[0] = int.Parse(arr1[0]);
@@ -126,8 +127,8 @@ public class MaySXBanhNgotScript : MonoBehaviour
         setThuHoach();
         if (idWait[0] >= 0)
         {
+            timeBg = Math.Min(timeBg + timesx[idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
             idRun = idWait[0];
-            timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
             if (idWait[1] >= 0)
             {
                 idWait[0] = idWait[1];
@@ -247,7 +248,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 3;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -273,7 +273,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 5;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -299,7 +298,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 2;
                     MainCameraScript.Instance.SLK2 -= 4;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -331,7 +329,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 3;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -357,7 +354,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 5;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -383,7 +379,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 2;
                     MainCameraScript.Instance.SLK2 -= 4;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -415,7 +410,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 3;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -441,7 +435,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 5;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -467,7 +460,6 @@ public class MaySXBanhNgotScript : MonoBehaviour
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
                     MainCameraScript.Instance.SLK1 -= 2;
                     MainCameraScript.Instance.SLK2 -= 4;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);

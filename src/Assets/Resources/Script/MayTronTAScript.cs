@@ -64,6 +64,7 @@ public class MayTronTAScript : MonoBehaviour {
 			if (idRun >= 0) {
 				mAni = image.GetComponent<Animator> ();
 				mAni.SetBool ("isRun", true);
+				isRun = true;
 			}
 			string[] tach1 = tach [1].Split (':');
 			idWait [0] = int.Parse (tach1 [0]);
@@ -188,8 +189,8 @@ public class MayTronTAScript : MonoBehaviour {
 		thuhoach [idRun]++;
 		setThuHoach ();
 		if (idWait [0] >= 0) {
+			timeBg = Math.Min (timeBg + timesx [idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait [0];
-			timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (idWait [1] >= 0) {
 				idWait [0] = idWait [1];
 				if (idWait [2] >= 0) {
@@ -246,7 +247,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [0] -= 2;
 				KhoScript.mKho.ThuHoachs [1]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -264,7 +264,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4] -= 2;
 				KhoScript.mKho.ThuHoachs [1]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -282,7 +281,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [5] -= 2;
 				KhoScript.mKho.ThuHoachs [4]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -300,7 +298,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.ThuHoachs [4]--;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -320,7 +317,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4] -= 2;
 				KhoScript.mKho.ThuHoachs [5]--;
 				MainCameraScript.Instance.SLK1 -= 5;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -338,7 +334,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [5] -= 3;
 				KhoScript.mKho.ThuHoachs [4] --;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -361,7 +356,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [0] -= 2;
 				KhoScript.mKho.ThuHoachs [1]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -379,7 +373,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4] -= 2;
 				KhoScript.mKho.ThuHoachs [1]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -397,7 +390,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [5] -= 2;
 				KhoScript.mKho.ThuHoachs [4]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -415,7 +407,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.ThuHoachs [4]--;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -435,7 +426,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4] -= 2;
 				KhoScript.mKho.ThuHoachs [5]--;
 				MainCameraScript.Instance.SLK1 -= 5;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -453,7 +443,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [5] -= 3;
 				KhoScript.mKho.ThuHoachs [4] --;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -476,7 +465,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [0] -= 2;
 				KhoScript.mKho.ThuHoachs [1]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -494,7 +482,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4] -= 2;
 				KhoScript.mKho.ThuHoachs [1]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -512,7 +499,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [5] -= 2;
 				KhoScript.mKho.ThuHoachs [4]--;
 				MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -530,7 +516,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.ThuHoachs [4]--;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -550,7 +535,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4] -= 2;
 				KhoScript.mKho.ThuHoachs [5]--;
 				MainCameraScript.Instance.SLK1 -= 5;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -568,7 +552,6 @@ public class MayTronTAScript : MonoBehaviour {
 				KhoScript.mKho.ThuHoachs [4]--;
 				KhoScript.mKho.ThuHoachs [5] -= 3;
 				MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (isFull == false && isRun == false) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;

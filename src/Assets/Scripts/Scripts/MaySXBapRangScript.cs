@@ -59,6 +59,7 @@ public class MaySXBapRangScript : MonoBehaviour
 			if (idRun >= 0) {
 				mAni = image.GetComponent<Animator> ();
 				mAni.SetBool ("isRun", true);
+				isRun = true;
 
 			}
 			string[] temp = arr [1].Split (':');
@@ -117,7 +118,7 @@ public class MaySXBapRangScript : MonoBehaviour
 		thuhoach[idRun]++;	setThuHoach();
 		if(idWait[0]>=0)
 		{
-			idRun = idWait[0];timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+			timeBg = Math.Min(timeBg + timesx[idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);idRun = idWait[0];
 			if(idWait[1]>=0)
 			{
 				idWait[0] = idWait[1];
@@ -156,7 +157,7 @@ public class MaySXBapRangScript : MonoBehaviour
 				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
 				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;
-				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+				MainCameraScript.Instance.SLK1 -= 2;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 
@@ -175,7 +176,8 @@ public class MaySXBapRangScript : MonoBehaviour
 				add.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.Bos [1] -= 2;
-				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+				MainCameraScript.Instance.SLK1 -= 3;
+				MainCameraScript.Instance.SLK2-=2;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -195,7 +197,7 @@ public class MaySXBapRangScript : MonoBehaviour
 				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
 				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;				
-				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+				MainCameraScript.Instance.SLK1 -= 2;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -213,7 +215,8 @@ public class MaySXBapRangScript : MonoBehaviour
 				add.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.Bos [1] -= 2;
-				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+				MainCameraScript.Instance.SLK1 -= 3;
+				MainCameraScript.Instance.SLK2-=2;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -235,7 +238,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;				
 				MainCameraScript.Instance.SLK1 -= 2;
-				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -255,7 +257,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				KhoScript.mKho.Bos [1] -= 2;
 				MainCameraScript.Instance.SLK1 -= 3;
 				MainCameraScript.Instance.SLK2-=2;
-				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull&& !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;

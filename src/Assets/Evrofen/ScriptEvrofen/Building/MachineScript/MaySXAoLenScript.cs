@@ -55,6 +55,7 @@ public class MaySXAoLenScript : MonoBehaviour
             {
                 mAni = image.GetComponent<Animator>();
                 mAni.SetBool("isRun", true);
+                isRun = true;
             }
             string[] st = res[1].Split(':');
             idWait[0] = int.Parse(st[0]);
@@ -124,8 +125,8 @@ public class MaySXAoLenScript : MonoBehaviour
         setThuHoach();
         if (idWait[0] >= 0)
         {
+            timeBg = Math.Min(timeBg + timesx[idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
             idRun = idWait[0];
-            timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
             if (idWait[1] >= 0)
             {
                 idWait[0] = idWait[1];
@@ -237,7 +238,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 3,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 3;
                     MainCameraScript.Instance.SLK2 -= 3;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -258,7 +258,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 2,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 2;
                     MainCameraScript.Instance.SLK2 -= 2;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -280,7 +279,6 @@ public class MaySXAoLenScript : MonoBehaviour
 
                     KhoScript.mKho.SPGiaSucs[4] -= 1;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -309,7 +307,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 3,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 3;
                     MainCameraScript.Instance.SLK2 -= 3;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -330,7 +327,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 2,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 2;
                     MainCameraScript.Instance.SLK2 -= 2;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -351,7 +347,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 1,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 1;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -380,7 +375,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 3,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 3;
                     MainCameraScript.Instance.SLK2 -= 3;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -401,7 +395,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 2,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 2;
                     MainCameraScript.Instance.SLK2 -= 2;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
@@ -422,7 +415,6 @@ public class MaySXAoLenScript : MonoBehaviour
                     sub.GetComponent<SubScript>().SubSPGiaSuc(4, 1,0);
                     KhoScript.mKho.SPGiaSucs[4] -= 1;
                     MainCameraScript.Instance.SLK2 -= 1;
-                    timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
                     if (!isFull && !isRun)
                     {
                         mAni.SetBool("isRun", true);
