@@ -246,6 +246,22 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void FarmLoadedAgainSavesEachThingOnce()
+	{
+		var keys = new[] { "ListThucAn", "ListBanhMy", "ListBo", "ListDuong", "ListBanhNgot", "ListBapRang", "ListAoLen" };
+		var g = new Game(Game.Started().TrimEnd('}') + string.Concat(keys.Select(k => ",\"" + k + "\":\"-1#-1:-2:-2#0#0:0#3:-3:0\"")) + "}");
+		g.Do("pause");
+		g = new Game(File.ReadAllText(g.Prefs));
+		g.Do("scene farm", "pause");
+		string saved = File.ReadAllText(g.Prefs);
+		foreach (var key in keys)
+			Assert.Matches("\"" + key + "\":\"-1#[^\"@]*\"", saved);
+		Assert.Equal(6, ListSoilScript.ListMay.Count);
+		Assert.Single(ListAnimalCoteScript.ListMay);
+		g.NoExceptions();
+	}
+
+	[Fact]
 	public void PopcornQueueCountsWhatLeavesTheWarehouse()
 	{
 		var g = WithMachine("ListBapRang", "-1#-1:-1:-2#0");

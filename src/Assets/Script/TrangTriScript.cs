@@ -12,6 +12,7 @@ public class TrangTriScript : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		mList=this;
+		ListMay.Clear();
 	}
 
 	void Start(){

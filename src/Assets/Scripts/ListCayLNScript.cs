@@ -9,6 +9,7 @@ public class ListCayLNScript : MonoBehaviour
     void Awake()
     {
         mList = this;
+        ListMay.Clear();
     }
     // Use this for initialization
     void Start()

@@ -10,6 +10,7 @@ public class ListSoilScript : MonoBehaviour
     void Awake()
     {
         mList = this;
+        ListMay.Clear();
     }
     // Use this for initialization
     void Start()
