@@ -228,6 +228,7 @@ public class JobTests
 		var g = new Game(null, "BoardScript");
 		var board = g.Find<BoardScript>("Board");
 		Assert.Equal(64, board.Items.Count);
+		Assert.Contains(board.Items, i => i.Type == board.Sprites.Count - 1);
 		g.Do("key Space");
 		Assert.Contains(board.Items, i => i.IsMatched && !i.ItemChild.activeSelf);
 		g.Do("key Space");

@@ -52,7 +52,7 @@ public class BoardScript : MonoBehaviour
 
 	void CreateItem(int i, int j)
 	{
-		int temp = Random.Range(0,Sprites.Count-1);
+		int temp = Random.Range(0,Sprites.Count);
 
 		Vector3 exactPos = transform.position + new Vector3(-j*size, i*size, 0) - center;
 
