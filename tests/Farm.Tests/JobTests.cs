@@ -64,8 +64,11 @@ public class JobTests
 	public void J5_BuySoilAndPlaceIt()
 	{
 		var g = new Game(Game.Started());
-		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#0", "frames 10", "press Soil(Clone)", "drag 5 -3", "release");
+		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#0", "frames 10");
+		Assert.False(BtnOpenShopScript.mBtn.gameObject.activeSelf);  // hidden until the soil is placed
+		g.Do("press Soil(Clone)", "drag 5 -3", "release");
 		Assert.Equal(1999, g.Main.COIN);
+		Assert.True(BtnOpenShopScript.mBtn.gameObject.activeSelf);
 		Assert.Equal(7, ListSoilScript.ListMay.Count);
 		g.NoExceptions();
 	}
@@ -243,8 +246,9 @@ public class JobTests
 		Assert.False(BtnOpenShopScript.mBtn.gameObject.activeSelf);
 		g.Do("click Soil1", "press Sickle", "drag Soil1", "drag Soil3", "drag Soil6", "drag Soil4", "release",
 			"click Soil1", "press Seed1", "drag Soil1", "release",
-			"click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#0", "frames 10",
-			"press MillBottom", "drag 5 -3", "release", "click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release",
+			"click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#0", "frames 10");
+		Assert.False(btnSapXepScript.mBtn.gameObject.activeSelf);
+		g.Do("press MillBottom", "drag 5 -3", "release", "click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release",
 			"click FastFinish", "click Mill(Clone)", "click ChickenCoopBase", "press Feed", "drag Chicken1", "release");
 		Assert.False(MainCameraScript.IsFirst);
 		Assert.Equal(1, PlayerPrefs.GetInt("First"));
@@ -354,6 +358,7 @@ public class JobTests
 		g.Main.LEVEL = 10;
 		g.Do("click BtnShop", "frames 10", "click Tab5", "click ListDecoration/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release");
 		Assert.Equal(1980, g.Main.COIN);
+		Assert.True(BtnOpenShopScript.mBtn.gameObject.activeSelf);
 		g.Do("click Rotate", "frames 10");
 		Assert.Equal(-1, g.Find<ItemTrangTriScript>("Decoration0(Clone)").transform.localScale.x);
 		g.Do("click Remove", "frames 2");

@@ -372,6 +372,9 @@ public class ChuongScript : MonoBehaviour {
 				BaadTrangTriScript.mBoard.gameObject.SetActive(false);
 			}
 		}
+		if(isAddNew) {
+			ShopScript.mShop.EndOut();
+		}
 		MainCameraScript.isAddNew = false;
 		isAddNew = false;
 	}
@@ -404,6 +407,9 @@ public class ChuongScript : MonoBehaviour {
 			} else {
 				Destroy(parent);
 			}
+		}
+		if(isAddNew) {
+			ShopScript.mShop.EndOut();
 		}
 		MainCameraScript.isAddNew = false;
 		isAddNew = false;

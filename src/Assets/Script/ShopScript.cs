@@ -33,15 +33,13 @@ public class ShopScript : MonoBehaviour {
 	public void EndBroadOut(){
 		MainCameraScript.isShop = false;
 		MainCameraScript.isClick = true;
-		if(MainCameraScript.isBuy == false){
+		if(MainCameraScript.isAddNew == false){
 			btnShop.gameObject.SetActive (true);
 			btnMove.gameObject.SetActive (true);
 		}
 		if (MainCameraScript.IsFirst == true) {
 			btnMove.gameObject.SetActive (false);
 		}
-		btnShop.gameObject.SetActive (true);
-		btnMove.gameObject.SetActive (true);
 		AdsController.Instance.ShowBanner();
 	}
 
