@@ -334,6 +334,10 @@ public class JobTests
 		g.Do("click FastFinish", "click Mill(Clone)");
 		Assert.Equal(17, g.Main.RUBI);
 		Assert.True(g.Kho.ThucAns[0] > 0);
+		// a feed of three crops shows all three on its popup
+		g.Fill(9);
+		g.Do("click Mill(Clone)", "click Right", "press Seed2", "drag Mill(Clone)", "release");
+		Assert.Contains("Sub(Clone)/line1/text1: -2", g.Screen);
 		g.NoExceptions();
 	}
 

@@ -85,7 +85,7 @@ public class SubScript : MonoBehaviour {
 		case 2:
 				SubSPDuong(1,1);
 				SubThuHoach(0,2,1);
-				SubSPGiaSuc(1,2,1);
+				SubSPGiaSuc(1,2,2);
 			break;
 		default:
 			break;
@@ -160,13 +160,13 @@ public class SubScript : MonoBehaviour {
 		}
 	}
 	
-	void setVisible(){
-		item1.transform.parent.gameObject.SetActive(false);
-		item2.transform.parent.gameObject.SetActive(false);
+	void setVisible(int pos = 0){
+		if(pos<1) item1.transform.parent.gameObject.SetActive(false);
+		if(pos<2) item2.transform.parent.gameObject.SetActive(false);
 	}
 	//thu hoach
 	public void SubThuHoach(int id,int sl,int pos){
-		setVisible();
+		setVisible(pos);
 		if(pos==0){
 			item.GetComponent<SpriteRenderer>().sprite = ThuHoachScript.ListThuHoach.ThuHoachSprites[id];
 			text.GetComponent<TextMesh>().text = "-"+sl;
@@ -200,7 +200,7 @@ public class SubScript : MonoBehaviour {
 	}
 	//gia suc
 	public void SubSPGiaSuc(int id,int sl,int pos){
-		setVisible();
+		setVisible(pos);
 		if(pos==0){
 			item.GetComponent<SpriteRenderer>().sprite = ThuHoachScript.ListThuHoach.SPGiaSucSprites[id];
 			text.GetComponent<TextMesh>().text = "-"+sl;
