@@ -283,6 +283,9 @@ public class JobTests
 		Assert.False(g.Find<DaNhoScript>("SmallStone").gameObject.activeSelf);
 		g.Do("pause");
 		Assert.Contains("\"VATCAN\":\"1:0:1\"", File.ReadAllText(g.Prefs));
+		// wood into the storage, a crop into the granary: the storage notice still shows for the next wood
+		g.Do("click SmallTree", "click ToolItem", "click Soil1", "press Sickle", "drag Soil1", "release", "wait 4", "click BigTree", "click ToolItem");
+		Assert.True(AnimationThuHoachScript.mAniTH.kho2.activeSelf);
 		g.NoExceptions();
 	}
 

@@ -52,11 +52,10 @@ public class AnimationThuHoachScript : MonoBehaviour {
     int _dHienThiDongThongBao1 = 0;
     IEnumerator HienDongThongBaoK1()
     {
-        if (_dHienThiDongThongBao == 0)
+        if (!kho1.activeSelf)
         {
             kho1.SetActive(true);
             kho2.SetActive(false);
-            _dHienThiDongThongBao1 = 0;
         }
         _dHienThiDongThongBao++;
         yield return new WaitForSeconds(3f);
@@ -68,11 +67,10 @@ public class AnimationThuHoachScript : MonoBehaviour {
     }
     IEnumerator HienDongThongBaoK2()
     {
-        if (_dHienThiDongThongBao1 == 0)
+        if (!kho2.activeSelf)
         {
             kho2.SetActive(true);
             kho1.SetActive(false);
-            _dHienThiDongThongBao = 0;
         }
         _dHienThiDongThongBao1++;
         yield return new WaitForSeconds(3f);
