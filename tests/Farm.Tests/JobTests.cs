@@ -113,6 +113,9 @@ public class JobTests
 		g.Fill(50);
 		g.Do("click BangTin", "frames 10", "click Order1", "click ChuyenHang", "frames 2");
 		var order = g.Find<DonHangScript>("Order1");
+		// the reward is the price of each item once
+		Assert.Equal(new[] { order.value1, order.value2, order.value3, order.value4, order.value5, order.value6 }
+			.Sum(v => ThuHoachScript.ListThuHoach.getCoin(v[0], v[1], v[2])), order.coin);
 		int coin = g.Main.COIN, star = g.Main.STAR;
 		g.Main.LEVEL = 45;
 		Assert.False(XeScript.mXe.gameObject.activeSelf);

@@ -272,7 +272,6 @@ public class DonHangScript : MonoBehaviour
 				}
 				vl [2] = Random.Range (1, 10);
 			}
-			coin += ThuHoachScript.ListThuHoach.getCoin (vl [0], vl [1], vl [2]);
 		}
 		return vl;
 	}
@@ -399,16 +398,15 @@ public class DonHangScript : MonoBehaviour
 					if (value5 [0] == value4 [0] && value5 [1] == value4 [1] || value3 [0] == value5 [0] && value3 [1] == value5 [1] || value5 [0] == value2 [0] && value5 [1] == value2 [1] || value5 [0] == value1 [0] && value5 [1] == value1 [1]) {
 						value5 = value6;
 						value6 = new int[]{ -1, -1, -1 };
-					} else {
-						CheckValue6 ();
 					}
+					CheckValue6 ();
 				}
 		}
 	}
 
 	void CheckValue6 ()
 	{
-		if (value6 [0] != -1 && value5 [0] != -1) {
+		if (value5 [0] != -1) {
 			coin += ThuHoachScript.ListThuHoach.getCoin (value5 [0], value5 [1], value5 [2]);
 			
 			if (value5 [0] == value6 [0] && value5 [1] == value6 [1] || value6 [0] == value4 [0] && value6 [1] == value4 [1] || value3 [0] == value6 [0] && value3 [1] == value6 [1] || value6 [0] == value2 [0] && value6 [1] == value2 [1] || value6 [0] == value1 [0] && value6 [1] == value1 [1]) {
