@@ -334,7 +334,9 @@ public class JobTests
 		g.Kho.ThuHoachs[1] = 2;
 		g.Do("click BtnShop", "frames 10", "click Tab3", "click ListMachine/Item(Clone)#0", "frames 10", "press MillBottom", "drag 5 -3", "release");
 		Assert.Equal(1000, g.Main.COIN);
-		g.Do("click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "release");
+		g.Do("click Mill(Clone)", "press Seed1", "drag Mill(Clone)", "drag Soil1", "release");
+		Assert.Equal(4, g.Kho.ThuHoachs[0]);  // let go away from the mill: nothing queued
+		g.Do("press Seed1", "drag Mill(Clone)", "release");
 		Assert.Equal(2, g.Kho.ThuHoachs[0]);
 		Assert.Equal(1, g.Kho.ThuHoachs[1]);
 		g.Do("click FastFinish", "click Mill(Clone)");
