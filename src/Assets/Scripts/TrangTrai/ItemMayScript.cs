@@ -65,6 +65,7 @@ public class ItemMayScript : MonoBehaviour
 
 	public void setEmpty ()
 	{
+		gameObject.SetActive (true);
 		image.SetActive (false);
 		morong.SetActive (false);
 		empty.SetActive (true);
