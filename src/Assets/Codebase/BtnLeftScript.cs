@@ -9,6 +9,12 @@ public class BtnLeftScript : MonoBehaviour {
 				BoardSXScript.mBoardSXScript.pos = 1;
 				BoardSXScript.mBoardSXScript.PlantCrop1();
 			}
+			else if(BoardSXScript.mBoardSXScript.pos == 3){
+				BoardSXScript.mBoardSXScript.PlantCrop2();
+			}
+			else if(BoardSXScript.mBoardSXScript.pos == 4){
+				BoardSXScript.mBoardSXScript.PlantCrop3();
+			}
 			else{
 				BoardSXScript.mBoardSXScript.pos=0;
 				BoardSXScript.mBoardSXScript.PlantCrop();

@@ -83,7 +83,7 @@ public class BoardSXScript : MonoBehaviour {
         boardMay.SetActive(false);
         btnSelect.SetActive(true);
         muiten.SetActive(true);
-        pos = 2;
+        pos = 4;
         item1.setValueTH(12); item2.setValueTH(13); item3.setValueTH(8);
     }
 
