@@ -21,8 +21,8 @@ public class ChoScript : MonoBehaviour {
 	void Update () {
 		CoutTime += Time.deltaTime;
 		if (CoutTime > 0.02f) {
+			Vector3 movedPos = Vector2.MoveTowards (Trans.localPosition, NextPos.localPosition, 1 * CoutTime);
 			CoutTime = 0;
-			Vector3 movedPos = Vector2.MoveTowards (Trans.localPosition, NextPos.localPosition, 1 * Time.deltaTime);
 			movedPos.z = -0.01f;
 			Trans.localPosition = movedPos;
 			if (Vector2.Distance (Trans.position, NextPos.position) <= 0.1f) {
