@@ -11,7 +11,15 @@ public static class Program
 		while ((line = Console.ReadLine()) != null)
 		{
 			Console.WriteLine("> " + line);
-			if (!host.Run(line)) break;
+			try
+			{
+				if (!host.Run(line)) break;
+			}
+			catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException || e is IndexOutOfRangeException)
+			{
+				// a misspelled key, a missing argument or a word where a number goes
+				Console.WriteLine("cannot read \"" + line + "\": " + e.Message);
+			}
 		}
 	}
 }
