@@ -255,8 +255,8 @@ public class MaySXBanhMyScript : MonoBehaviour
 					idWait[2] = id;
 					GameObject g = Instantiate(Sub, this.transform.position, Quaternion.identity) as GameObject;
 					g.GetComponent<SubScript>().SubSPDuong(1, 2);
-					g.GetComponent<SubScript>().SubThuHoach(1, 2, 0);
-					g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 1);
+					g.GetComponent<SubScript>().SubThuHoach(1, 2, 1);
+					g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 2);
 					KhoScript.mKho.ThuHoachs[1] -= 2;
 					MainCameraScript.Instance.SLK1 -= 2;
 					KhoScript.mKho.SPGiaSucs[0] -= 2;
@@ -329,8 +329,8 @@ public class MaySXBanhMyScript : MonoBehaviour
 					idWait[1] = id;
 					GameObject g = Instantiate(Sub, this.transform.position, Quaternion.identity) as GameObject;
 					g.GetComponent<SubScript>().SubSPDuong(1, 2);
-					g.GetComponent<SubScript>().SubThuHoach(1, 2, 0);
-					g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 1);
+					g.GetComponent<SubScript>().SubThuHoach(1, 2, 1);
+					g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 2);
 					KhoScript.mKho.ThuHoachs[1] -= 2;
 					MainCameraScript.Instance.SLK1 -= 2;
 					KhoScript.mKho.SPGiaSucs[0] -= 2;
@@ -403,8 +403,8 @@ public class MaySXBanhMyScript : MonoBehaviour
                     idWait[0] = id;
                     GameObject g = Instantiate(Sub, this.transform.position, Quaternion.identity) as GameObject;
                     g.GetComponent<SubScript>().SubSPDuong(1, 2);
-                    g.GetComponent<SubScript>().SubThuHoach(1, 2, 0);
-                    g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 1);
+                    g.GetComponent<SubScript>().SubThuHoach(1, 2, 1);
+                    g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 2);
                     KhoScript.mKho.ThuHoachs[1] -= 2;
                     MainCameraScript.Instance.SLK1 -= 2;
                     KhoScript.mKho.SPGiaSucs[0] -= 2;
@@ -479,8 +479,8 @@ public class MaySXBanhMyScript : MonoBehaviour
                     idRun = id;
                     GameObject g = Instantiate(Sub, this.transform.position, Quaternion.identity) as GameObject;
                     g.GetComponent<SubScript>().SubSPDuong(1, 2);
-                    g.GetComponent<SubScript>().SubThuHoach(1, 2, 0);
-                    g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 1);
+                    g.GetComponent<SubScript>().SubThuHoach(1, 2, 1);
+                    g.GetComponent<SubScript>().SubSPGiaSuc(0, 2, 2);
                     KhoScript.mKho.ThuHoachs[1] -= 2;
                     MainCameraScript.Instance.SLK1 -= 2;
                     MainCameraScript.Instance.SLK2 -= 4;

@@ -201,6 +201,9 @@ public class RuleTests
 			g.Do("frames 2");
 		}
 		Assert.Equal(-1, bakery.idRun);
+		// recipe 2 shows its three ingredients, one a slot
+		g.Do("press Seed3", "drag Bakery(Clone)", "release");
+		Assert.Contains("Sub(Clone)/line2/text2: -2", g.Screen);
 		g.NoExceptions();
 	}
 
