@@ -277,7 +277,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 1; 
 
-
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -302,7 +301,6 @@ public class MaySXBoScript : MonoBehaviour {
 
 				MainCameraScript.Instance.SLK2 -= 2; 
 
-
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -325,7 +323,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1]-=3;
 				
 				MainCameraScript.Instance.SLK2 -= 3; 
-
 
 				if(!isFull && !isRun)
 				{
@@ -358,7 +355,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 1; 
 				
-
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -384,7 +380,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 2; 
 
-
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -408,7 +403,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1]-=3;
 				
 				MainCameraScript.Instance.SLK2 -= 3; 
-
 
 				if(!isFull && !isRun)
 				{
@@ -442,7 +436,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 1; 
 
-
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -467,7 +460,6 @@ public class MaySXBoScript : MonoBehaviour {
 				
 				MainCameraScript.Instance.SLK2 -= 2;
 
-
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -490,7 +482,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1]-=3;
 				
 				MainCameraScript.Instance.SLK2 -= 3;
-
 
 				if(!isFull && !isRun)
 				{
