@@ -5,8 +5,8 @@ public static partial class FarmScene
 {
 	static void BuildOrders()
 	{
-		// The bulletin board in the farm: a click opens the order board (BnagTinScript, after the tutorial).
-		Add<BnagTinScript>(Box(Spr("BangTin", null, 6f, 3f), 1.2f, 1.2f));
+		// The bulletin board in the farm: a click opens the order board (BangTinScript, after the tutorial).
+		Add<BangTinScript>(Box(Spr("BangTin", null, 6f, 3f), 1.2f, 1.2f));
 
 		// The truck parked at the bulletin board, and the truck leaving and coming back: a 5 s trip each way.
 		Add<XeScript>(Spr("Xe", null, 6.8f, 1.8f));

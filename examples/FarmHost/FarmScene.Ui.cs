@@ -353,7 +353,7 @@ public static partial class FarmScene
 		an.ThucAn = Tool("Feed", ab.transform, 0.5f, -0.6f, "thucan");
 
 		var tt = Obj("BoardDecoration", null, 20, 9, -1);
-		Add<BaadTrangTriScript>(tt);
+		Add<BoardTrangTriScript>(tt);
 		Add<RotationScript>(Box(Spr("Rotate", tt.transform, -0.4f, 0.8f, -0.1f), 0.5f, 0.5f));
 		Add<RemoveScript>(Box(Spr("Remove", tt.transform, 0.4f, 0.8f, -0.1f), 0.5f, 0.5f));
 

@@ -85,7 +85,7 @@ public class RuleTests
 		// one dropped onto a soil goes with its board
 		h.Do("click BtnShop", "frames 10", "click Tab5", "click ListDecoration/Item(Clone)#0", "frames 10", "press 0 0", "drag Soil1", "release", "frames 2");
 		Assert.Null(h.Find<ItemTrangTriScript>("Decoration0(Clone)"));
-		Assert.False(BaadTrangTriScript.mBoard.gameObject.activeSelf);
+		Assert.False(BoardTrangTriScript.mBoard.gameObject.activeSelf);
 		h.NoExceptions();
 	}
 

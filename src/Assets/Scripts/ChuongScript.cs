@@ -369,7 +369,7 @@ public class ChuongScript : MonoBehaviour {
 				parent.transform.position = parPos;
 			} else {
 				Destroy(parent);
-				BaadTrangTriScript.mBoard.gameObject.SetActive(false);
+				BoardTrangTriScript.mBoard.gameObject.SetActive(false);
 			}
 		}
 		if(isAddNew) {

@@ -84,11 +84,11 @@ public class CloseShopScript : MonoBehaviour {
 			}
 		}
 		if (MainCameraScript.isBoardTT) {
-			BaadTrangTriScript.mBoard.gameObject.SetActive(false);
+			BoardTrangTriScript.mBoard.gameObject.SetActive(false);
 			MainCameraScript.isBoardTT = false;
 		} else {
-			if (BaadTrangTriScript.mBoard != null) {
-				if (BaadTrangTriScript.mBoard.gameObject.activeInHierarchy) {
+			if (BoardTrangTriScript.mBoard != null) {
+				if (BoardTrangTriScript.mBoard.gameObject.activeInHierarchy) {
 					MainCameraScript.isBoardTT = true;
 				}
 			}
@@ -146,7 +146,7 @@ public class CloseShopScript : MonoBehaviour {
 			BoardSXScript.mBoardSXScript.oldType = -1;
 			BoardTHScript.mBoardTH.gameObject.SetActive(false);
 			BoardAnimalScript.mBoard.gameObject.SetActive(false);
-			BaadTrangTriScript.mBoard.gameObject.SetActive(false);
+			BoardTrangTriScript.mBoard.gameObject.SetActive(false);
 			BoardRemoveChuong.mBoard.gameObject.SetActive(false);
 			TimerScript.mTime.gameObject.SetActive(false);
 		}

@@ -66,9 +66,9 @@ public class ItemTrangTriScript : MonoBehaviour {
         if (isAdd || MainCameraScript.isMove)
         {
             float z = _transform.position.y / MainCameraScript._x;
-            BaadTrangTriScript.mBoard.gameObject.SetActive(true);
-            BaadTrangTriScript.mBoard.transform.position = _transform.position;
-            BaadTrangTriScript.mBoard.SetObj(this.gameObject);
+            BoardTrangTriScript.mBoard.gameObject.SetActive(true);
+            BoardTrangTriScript.mBoard.transform.position = _transform.position;
+            BoardTrangTriScript.mBoard.SetObj(this.gameObject);
             _transform.position += new Vector3(0, 0, z - _transform.position.z);
             MainCameraScript.MoveItem = false;
             isAdd = false;
@@ -82,7 +82,7 @@ public class ItemTrangTriScript : MonoBehaviour {
         tl_h = (MainCameraScript._x - Camera.main.orthographicSize);
         if (MainCameraScript.isMove || isAdd)
         {
-            BaadTrangTriScript.mBoard.gameObject.SetActive(false);
+            BoardTrangTriScript.mBoard.gameObject.SetActive(false);
             BoardRemoveChuong.mBoard.gameObject.SetActive(false);
             newPos = newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             _transform.localPosition += (newPos - oldPos);

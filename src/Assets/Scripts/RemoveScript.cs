@@ -4,6 +4,6 @@ public class RemoveScript : MonoBehaviour {
 
     void OnMouseDown()
     {
-        BaadTrangTriScript.mBoard.ClickRemove();
+        BoardTrangTriScript.mBoard.ClickRemove();
     }
 }

@@ -13,6 +13,6 @@ public class RotationScript : MonoBehaviour {
 	}
     void OnMouseDown()
     {
-        BaadTrangTriScript.mBoard.ClickRotation();
+        BoardTrangTriScript.mBoard.ClickRotation();
     }
 }

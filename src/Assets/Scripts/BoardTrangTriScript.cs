@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class BaadTrangTriScript : MonoBehaviour {
+public class BoardTrangTriScript : MonoBehaviour {
     GameObject trangTri;
-    public static BaadTrangTriScript mBoard;
+    public static BoardTrangTriScript mBoard;
 	void Awake () {
         mBoard = this;
 	}
