@@ -37,10 +37,10 @@ public class JobTests
 		var h = new Game(saved);
 		Assert.Equal(1234, h.Main.COIN);
 		Assert.Equal(9, h.Kho.ThuHoachs[3]);
-		Assert.Equal(6, ListSoilScript.ListMay.Count);
+		Assert.Equal(6, ListSoilScript.ListSoil.Count);
 		// the harvested soil comes back empty, the other five still planted
 		Assert.Equal(new[] { false, true, true, true, true, true },
-			ListSoilScript.ListMay.OrderBy(s => -s.transform.position.y).ThenBy(s => s.transform.position.x).Select(s => s.GetComponent<DatScript>().isPlant));
+			ListSoilScript.ListSoil.OrderBy(s => -s.transform.position.y).ThenBy(s => s.transform.position.x).Select(s => s.GetComponent<DatScript>().isPlant));
 		h.NoExceptions();
 	}
 
@@ -69,7 +69,7 @@ public class JobTests
 		g.Do("press Soil(Clone)", "drag 5 -3", "release");
 		Assert.Equal(1999, g.Main.COIN);
 		Assert.True(BtnOpenShopScript.mBtn.gameObject.activeSelf);
-		Assert.Equal(7, ListSoilScript.ListMay.Count);
+		Assert.Equal(7, ListSoilScript.ListSoil.Count);
 		g.NoExceptions();
 	}
 
@@ -133,7 +133,7 @@ public class JobTests
 		// six harvests, four replanted, grown and harvested again: 10 stars, LEVELSTAR[1]
 		g.Do("click Soil1", "press Sickle", "drag Soil1", "drag Soil2", "drag Soil3", "drag Soil6", "drag Soil5", "drag Soil4", "release",
 			"click Soil1", "press Seed1", "drag Soil1", "drag Soil2", "drag Soil3", "drag Soil6", "release");
-		foreach (var soil in ListSoilScript.ListMay.Where(s => s.GetComponent<DatScript>().isPlant))
+		foreach (var soil in ListSoilScript.ListSoil.Where(s => s.GetComponent<DatScript>().isPlant))
 			soil.GetComponent<DatScript>().Crop.GetComponent<CropScript>().TimePlant -= 100;  // they grow by the clock
 		int reward = g.Kho.ThuHoachs[2] + 3;  // LEVELDATA[0]: 85 coins, 4 of good 1, 3 of good 2
 		g.Do("frames 2", "click Soil1", "press Sickle", "drag Soil1", "drag Soil2", "drag Soil3", "drag Soil6", "release", "frames 2");
@@ -298,7 +298,7 @@ public class JobTests
 		var g = new Game(Game.Started());
 		g.Do("click BtnShop", "frames 10", "click Tab1", "click ListCote/Item(Clone)#1", "frames 10", "press 0 0", "drag 5 -3", "release");
 		Assert.Equal(1995, g.Main.COIN);
-		Assert.Equal(2, ListAnimalCoteScript.ListMay.Count);
+		Assert.Equal(2, ListAnimalCoteScript.ListAnimalCote.Count);
 		var coop = g.Find<AnimalCoteScript>("ChickenCoop");
 		int animals = coop.numHT;
 		g.Do("click BtnShop", "frames 10", "click Tab2", "click ListAnimal/Item(Clone)#0", "frames 10", "press 0 0", "drag ChickenCoop", "release");

@@ -76,7 +76,7 @@ public class RuleTests
 		g.Do("click BtnShop", "frames 10", "click Tab5", "click ListDecoration/Item(Clone)#0", "frames 10", "press 0 0", "drag 5 -3", "release", "pause",
 			"click BtnMove", "click Decoration0(Clone)");
 		Assert.Equal(1980, g.Main.COIN);
-		Assert.Single(TrangTriScript.ListMay);
+		Assert.Single(TrangTriScript.ListTrangTri);
 		g.Do("click Remove");
 		Assert.Contains("Bar/Coin: 1996", g.Screen);
 		g.Do("click BtnMove", "pause");
@@ -257,8 +257,8 @@ public class RuleTests
 		string saved = File.ReadAllText(g.Prefs);
 		foreach (var key in keys)
 			Assert.Matches("\"" + key + "\":\"-1#[^\"@]*\"", saved);
-		Assert.Equal(6, ListSoilScript.ListMay.Count);
-		Assert.Single(ListAnimalCoteScript.ListMay);
+		Assert.Equal(6, ListSoilScript.ListSoil.Count);
+		Assert.Single(ListAnimalCoteScript.ListAnimalCote);
 		g.NoExceptions();
 	}
 

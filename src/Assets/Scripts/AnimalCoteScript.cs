@@ -118,7 +118,7 @@ public class AnimalCoteScript : MonoBehaviour
         isAdd = false;
         MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceCote[(ID + 1)];
         barScript.mBar.updateValue();
-        ListAnimalCoteScript.ListMay.Add(transform.gameObject);
+        ListAnimalCoteScript.ListAnimalCote.Add(transform.gameObject);
     }
 
     public void addAni()

@@ -88,7 +88,7 @@ public class CayLauNamScript : MonoBehaviour {
 		MainCameraScript.Instance.COIN = MainCameraScript.Instance.COIN - ThuHoachScript.ListThuHoach.PriceTree [ID];
 		barScript.mBar.updateValue ();
 		TimePlant = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
-		ListCayLNScript.ListMay.Add(this.gameObject);
+		ListCayLNScript.ListCayLN.Add(this.gameObject);
 	}
 
 	void OnMouseDown()

@@ -111,7 +111,7 @@ public class DatScript : MonoBehaviour {
 		isAdd = false;
 		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceCote [0];
 		barScript.mBar.updateValue ();
-		ListSoilScript.ListMay.Add (gameObject);
+		ListSoilScript.ListSoil.Add (gameObject);
 	}
 	public void Click() {
 		if (!isAdd) {

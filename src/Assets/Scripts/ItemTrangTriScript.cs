@@ -24,13 +24,13 @@ public class ItemTrangTriScript : MonoBehaviour {
         isAdd = false;
         MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceTrangTri[ID];
         barScript.mBar.updateValue();
-        TrangTriScript.ListMay.Add(gameObject);
+        TrangTriScript.ListTrangTri.Add(gameObject);
     }
     public void setRemove()
     {
         MainCameraScript.Instance.COIN += 80 * ThuHoachScript.ListThuHoach.PriceTrangTri[ID] / 100;
         barScript.mBar.updateValue();
-        TrangTriScript.ListMay.Remove(this.gameObject);
+        TrangTriScript.ListTrangTri.Remove(this.gameObject);
         Destroy(this.gameObject);
 
     }

@@ -4,12 +4,12 @@ using System.Collections.Generic;
 public class ListAnimalCoteScript : MonoBehaviour
 {
     public static ListAnimalCoteScript mList;
-    public static List<GameObject> ListMay = new List<GameObject>();
+    public static List<GameObject> ListAnimalCote = new List<GameObject>();
     public GameObject CoteBg;
     void Awake()
     {
         mList = this;
-        ListMay.Clear();
+        ListAnimalCote.Clear();
     }
     // Use this for initialization
     void Start()
@@ -32,20 +32,20 @@ public class ListAnimalCoteScript : MonoBehaviour
                     GameObject obj = (GameObject)Instantiate(ImageItemShopScript.mItem.ObjectsCote[int.Parse(v[0]) + 1], new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2])), Quaternion.identity);
                     obj.GetComponent<AnimalCoteScript>().SetData(v[2]);
                     obj.transform.position = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
-                    ListAnimalCoteScript.ListMay.Add(obj);
+                    ListAnimalCoteScript.ListAnimalCote.Add(obj);
                 }
             }
             Destroy(CoteBg);
         }
         else
         {
-            ListMay.Add(CoteBg);
+            ListAnimalCote.Add(CoteBg);
         }
     }
     public void SaveData()
     {
         string str = string.Empty;
-        foreach (GameObject obj in ListMay)
+        foreach (GameObject obj in ListAnimalCote)
         {
             str += obj.GetComponent<AnimalCoteScript>().ID + "#" + obj.transform.position.x + ":" + obj.transform.position.y + ":" + obj.transform.position.z + "#" + obj.GetComponent<AnimalCoteScript>().GetData() + "@";
         }

@@ -4,12 +4,12 @@ using System.Collections.Generic;
 public class ListCayLNScript : MonoBehaviour
 {
     public static ListCayLNScript mList;
-    public static List<GameObject> ListMay = new List<GameObject>();
+    public static List<GameObject> ListCayLN = new List<GameObject>();
     public GameObject prefMay;
     void Awake()
     {
         mList = this;
-        ListMay.Clear();
+        ListCayLN.Clear();
     }
     // Use this for initialization
     void Start()
@@ -32,7 +32,7 @@ public class ListCayLNScript : MonoBehaviour
                     string[] v = s.Split(new char[] { '#' });
                     GameObject obj = (GameObject)Instantiate(ImageItemShopScript.mItem.ObjectsItemTree[int.Parse(v[0])], new Vector3(0, 0, 0), Quaternion.identity);
                     obj.GetComponent<CayLauNamScript>().setData(s);
-                    ListMay.Add(obj);
+                    ListCayLN.Add(obj);
                 }
             }
         }
@@ -40,7 +40,7 @@ public class ListCayLNScript : MonoBehaviour
     public void SaveData()
     {
         string str = string.Empty;
-        foreach (GameObject obj in ListMay)
+        foreach (GameObject obj in ListCayLN)
         {
             str += obj.GetComponent<CayLauNamScript>().GetData() + "@";
         }

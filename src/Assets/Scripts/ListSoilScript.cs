@@ -4,13 +4,13 @@ using System.Collections.Generic;
 public class ListSoilScript : MonoBehaviour
 {
     public static ListSoilScript mList;
-    public static List<GameObject> ListMay = new List<GameObject>();
+    public static List<GameObject> ListSoil = new List<GameObject>();
     public GameObject prefMay;
     public List<GameObject> ListSoilBg;
     void Awake()
     {
         mList = this;
-        ListMay.Clear();
+        ListSoil.Clear();
     }
     // Use this for initialization
     void Start()
@@ -32,7 +32,7 @@ public class ListSoilScript : MonoBehaviour
                     GameObject obj = (GameObject)Instantiate(ImageItemShopScript.mItem.ObjectsCote[0], new Vector3(0, 0, 0), Quaternion.identity);
                     obj.GetComponent<DatScript>().SetData(s);
 
-                    ListMay.Add(obj);
+                    ListSoil.Add(obj);
                 }
             }
             foreach (GameObject obj in ListSoilBg)
@@ -46,13 +46,13 @@ public class ListSoilScript : MonoBehaviour
             {
                 obj.GetComponent<DatScript>().SetData(string.Empty);
             }
-            ListMay = ListSoilBg;
+            ListSoil = ListSoilBg;
         }
     }
     public void SaveData()
     {
         string str = string.Empty;
-        foreach (GameObject obj in ListMay)
+        foreach (GameObject obj in ListSoil)
         {
             str += obj.GetComponent<DatScript>().GetData() + "@";
         }

@@ -5,14 +5,14 @@ public class TrangTriScript : MonoBehaviour {
 
 	public GameObject prefMay;
 
-	public static List<GameObject> ListMay = new List<GameObject>();
+	public static List<GameObject> ListTrangTri = new List<GameObject>();
 
 	public static TrangTriScript mList;
 	
 	// Use this for initialization
 	void Awake () {
 		mList=this;
-		ListMay.Clear();
+		ListTrangTri.Clear();
 	}
 
 	void Start(){
@@ -31,7 +31,7 @@ public class TrangTriScript : MonoBehaviour {
 					g.GetComponent<ItemTrangTriScript>().setData();
 					g.transform.localScale=new Vector3(float.Parse(eachage[2]),1f,1f);
 					g.transform.position=new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2]));
-					ListMay.Add(g);
+					ListTrangTri.Add(g);
 				}
 			}
 		}
@@ -39,7 +39,7 @@ public class TrangTriScript : MonoBehaviour {
 
 	public void SaveData(){
 		string listSave=string.Empty;
-		foreach (GameObject item in ListMay) {
+		foreach (GameObject item in ListTrangTri) {
 			listSave+=item.GetComponent<ItemTrangTriScript>().ID+"#"+item.transform.position.x+":"+item.transform.position.y+":"+item.transform.position.z+"#"+item.transform.localScale.x+"@";
 		}
 		if(listSave!=string.Empty && listSave!=null){

@@ -175,7 +175,7 @@ public class VatPhamScript : MonoBehaviour {
 			}
 			MainCameraScript.isAddNew = false;
 			VatCan.SetActive(false);
-			ListCayLNScript.ListMay.Remove(VatCan);
+			ListCayLNScript.ListCayLN.Remove(VatCan);
 		}
 	}
 
