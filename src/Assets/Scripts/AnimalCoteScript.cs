@@ -15,8 +15,8 @@ public class AnimalCoteScript : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-        float f = transform.position.y / MainCameraScript._x;
-        transform.position += new Vector3(0, 0, f - transform.position.z);
+        float z = transform.position.y / MainCameraScript._x;
+        transform.position += new Vector3(0, 0, z - transform.position.z);
 	}   
 
     public void SetData(string t)

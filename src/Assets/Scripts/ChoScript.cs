@@ -7,7 +7,7 @@ public class ChoScript : MonoBehaviour {
 	public List<Transform> Pos;
 	public Transform NextPos;
 	public Transform Trans;
-	public float CoutTime;
+	public float CountTime;
 	public int Index;
 
 
@@ -19,10 +19,10 @@ public class ChoScript : MonoBehaviour {
 	
 
 	void Update () {
-		CoutTime += Time.deltaTime;
-		if (CoutTime > 0.02f) {
-			Vector3 movedPos = Vector2.MoveTowards (Trans.localPosition, NextPos.localPosition, 1 * CoutTime);
-			CoutTime = 0;
+		CountTime += Time.deltaTime;
+		if (CountTime > 0.02f) {
+			Vector3 movedPos = Vector2.MoveTowards (Trans.localPosition, NextPos.localPosition, 1 * CountTime);
+			CountTime = 0;
 			movedPos.z = -0.01f;
 			Trans.localPosition = movedPos;
 			if (Vector2.Distance (Trans.position, NextPos.position) <= 0.1f) {

@@ -29,18 +29,18 @@ public class ChuongScript : MonoBehaviour {
 	}
 
 	void Start() {
-		float mm = -6;
+		float z = -6;
 		if (gameObject.tag == "bottom") {
 			parent = _transform.parent.gameObject;
 		} else {
 			parent = gameObject;
 		}
 		if (!isAddNew) {
-			mm = parent.transform.position.y/MainCameraScript._x;
+			z = parent.transform.position.y/MainCameraScript._x;
 		} else {
 			transform.position += new Vector3(0,0,2);
 		}
-		parent.transform.position += new Vector3(0,0,mm - parent.transform.position.z);
+		parent.transform.position += new Vector3(0,0,z - parent.transform.position.z);
 	}
 
 	void OnTriggerExit2D(Collider2D col)
@@ -108,8 +108,8 @@ public class ChuongScript : MonoBehaviour {
 	}
 
 	void OnMouseUp() {
-		float mm = parent.transform.position.y/MainCameraScript._x;
-		parent.transform.position += new Vector3(0,0,mm - parent.transform.position.z);
+		float z = parent.transform.position.y/MainCameraScript._x;
+		parent.transform.position += new Vector3(0,0,z - parent.transform.position.z);
 		MainCameraScript.MoveItem = false;
 		switch(parent.tag) {
 		case "xebaprang":

@@ -4,8 +4,8 @@ public class DaScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		float tt = transform .position .y / MainCameraScript._x ;
-		transform .position += new Vector3 (0, 0, tt);
+		float z = transform .position .y / MainCameraScript._x ;
+		transform .position += new Vector3 (0, 0, z);
 	}
 	
 	// Update is called once per frame

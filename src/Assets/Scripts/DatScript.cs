@@ -70,8 +70,8 @@ public class DatScript : MonoBehaviour {
 			idCrop = id;
 			if(KhoScript.mKho.ThuHoachs[id] > 0){
 				subItem ();
-				GameObject _c = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				_c.GetComponent<SubScript> ().SubThuHoach (id, 1, 0);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (id, 1, 0);
 				KhoScript.mKho.ThuHoachs [id]--;
 				MainCameraScript.Instance.SLK1 --;
 			}else {

@@ -239,10 +239,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[7] >= 1 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[2] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[7] -= 1;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -264,10 +264,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[5] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[2] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[5] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -289,10 +289,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.SPGiaSucs[2] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[2] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.SPGiaSucs[2] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -320,10 +320,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[7] >= 1 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[1] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[7] -= 1;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -345,10 +345,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[5] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[1] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[5] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -370,10 +370,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.SPGiaSucs[2] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[1] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.SPGiaSucs[2] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -401,10 +401,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[7] >= 1 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[0] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[7] -= 1;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -426,10 +426,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[5] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[0] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[5] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -451,10 +451,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.SPGiaSucs[2] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idWait[0] = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.SPGiaSucs[2] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -482,10 +482,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[7] >= 1 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idRun = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(7, 1, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[7] -= 1;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -508,10 +508,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.ThuHoachs[5] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idRun = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubThuHoach(5, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.ThuHoachs[5] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;
@@ -534,10 +534,10 @@ public class MaySXBanhNgotScript : MonoBehaviour
                 if (KhoScript.mKho.ThuHoachs[0] >= 2 && KhoScript.mKho.SPGiaSucs[2] >= 3 && KhoScript.mKho.SPGiaSucs[0] >= 1)
                 {
                     idRun = id;
-                    GameObject f = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-                    f.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
-                    f.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
+                    GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+                    sub.GetComponent<SubScript>().SubThuHoach(0, 2, 0);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(2, 3, 1);
+                    sub.GetComponent<SubScript>().SubSPGiaSuc(0, 1, 2);
                     KhoScript.mKho.ThuHoachs[0] -= 2;
                     KhoScript.mKho.SPGiaSucs[2] -= 3;
                     KhoScript.mKho.SPGiaSucs[0] -= 1;

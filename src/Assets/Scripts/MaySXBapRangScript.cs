@@ -79,18 +79,18 @@ public class MaySXBapRangScript : MonoBehaviour
 	}
 	public string GetData ()
 	{
-		string arr = string.Empty;
-		arr += idRun + "#";
+		string data = string.Empty;
+		data += idRun + "#";
 		for (int i = 0; i< idWait.Length; i++) {
-			arr+=idWait[i]+":";
+			data+=idWait[i]+":";
 		}
-		arr = arr.Substring (0, arr.Length - 1) + "#" + timeBg + "#";
+		data = data.Substring (0, data.Length - 1) + "#" + timeBg + "#";
 		for (int i = 0; i< thuhoach.Length; i++) {
-			arr+=thuhoach[i]+":";
+			data+=thuhoach[i]+":";
 		}
-		arr = arr.Substring (0, arr.Length - 1);
-		arr += "#" + transform.position.x + ":" + transform.position.y + ":" + transform.position.z;
-		return arr;
+		data = data.Substring (0, data.Length - 1);
+		data += "#" + transform.position.x + ":" + transform.position.y + ":" + transform.position.z;
+		return data;
 	}
 	void Update ()
 	{
@@ -154,8 +154,8 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 0:
 			if (KhoScript.mKho.ThuHoachs [1] >= 2) {
 				idWait[2]=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;
 				MainCameraScript.Instance.SLK1 -= 2;
 				if(!isFull && !isRun){
@@ -170,10 +170,10 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 1:
 			if (KhoScript.mKho.ThuHoachs [2] >= 3 && KhoScript.mKho.Bos [1] >= 2) {
 				idWait[2]=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
-				add.GetComponent<SubScript> ().SubSPBo (1, 2);
-				add.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
+				sub.GetComponent<SubScript> ().SubSPBo (1, 2);
+				sub.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.Bos [1] -= 2;
 				MainCameraScript.Instance.SLK1 -= 3;
@@ -194,8 +194,8 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 0:
 			if (KhoScript.mKho.ThuHoachs [1] >= 2) {
 				idWait[1]=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;				
 				MainCameraScript.Instance.SLK1 -= 2;
 				if(!isFull && !isRun){
@@ -209,10 +209,10 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 1:
 			if (KhoScript.mKho.ThuHoachs [2] >= 3 && KhoScript.mKho.Bos [1] >= 2) {
 				idWait[1]=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
-				add.GetComponent<SubScript> ().SubSPBo (1, 2);
-				add.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
+				sub.GetComponent<SubScript> ().SubSPBo (1, 2);
+				sub.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.Bos [1] -= 2;
 				MainCameraScript.Instance.SLK1 -= 3;
@@ -234,8 +234,8 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 0:
 			if (KhoScript.mKho.ThuHoachs [1] >= 2) {
 				idWait[0]=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;				
 				MainCameraScript.Instance.SLK1 -= 2;
 				if(!isFull && !isRun){
@@ -249,10 +249,10 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 1:
 			if (KhoScript.mKho.ThuHoachs [2] >= 3 && KhoScript.mKho.Bos [1] >= 2) {
 				idWait[0]=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
-				add.GetComponent<SubScript> ().SubSPBo (1, 2);
-				add.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
+				sub.GetComponent<SubScript> ().SubSPBo (1, 2);
+				sub.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.Bos [1] -= 2;
 				MainCameraScript.Instance.SLK1 -= 3;
@@ -273,8 +273,8 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 0:
 			if (KhoScript.mKho.ThuHoachs [1] >= 2) {
 				idRun=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (1, 2, 0);
 				KhoScript.mKho.ThuHoachs [1] -= 2;				
 				MainCameraScript.Instance.SLK1 -= 2;
 				timeBg =(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
@@ -290,10 +290,10 @@ public class MaySXBapRangScript : MonoBehaviour
 		case 1:
 			if (KhoScript.mKho.ThuHoachs [2] >= 3 && KhoScript.mKho.Bos [1] >= 2) {
 				idRun=id;
-				GameObject add = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
-				add.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
-				add.GetComponent<SubScript> ().SubSPBo (1, 2);
-				add.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
+				GameObject sub = Instantiate (Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript> ().SubThuHoach (2, 3, 0);
+				sub.GetComponent<SubScript> ().SubSPBo (1, 2);
+				sub.GetComponent<SubScript> ().SubSPGiaSuc (0, 1, 2);
 				KhoScript.mKho.ThuHoachs [2] -= 3;
 				KhoScript.mKho.Bos [1] -= 2;
 				MainCameraScript.Instance.SLK1 -= 3;

@@ -184,8 +184,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 0:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idWait[2] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				if(!isFull && !isRun){
@@ -199,8 +199,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 1:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idWait[2] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				if(!isFull && !isRun){
@@ -214,8 +214,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 2:
 			if(KhoScript.mKho.ThuHoachs[3] >= 4){
 				idWait[2] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
 				if(!isFull && !isRun){
@@ -234,8 +234,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 0:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idWait[1] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				if(!isFull && !isRun){
@@ -249,8 +249,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 1:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idWait[1] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				if(!isFull && !isRun){
@@ -264,8 +264,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 2:
 			if(KhoScript.mKho.ThuHoachs[3] >= 4){
 				idWait[1] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
 				if(!isFull && !isRun){
@@ -284,8 +284,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 0:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idWait[0] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				if(!isFull && !isRun){
@@ -299,8 +299,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 1:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idWait[0] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				if(!isFull && !isRun){
@@ -314,8 +314,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 2:
 			if(KhoScript.mKho.ThuHoachs[3] >= 4){
 				idWait[0] = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
 				if(!isFull && !isRun){
@@ -334,8 +334,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 0:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idRun = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
@@ -350,8 +350,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 1:
 			if(KhoScript.mKho.ThuHoachs[3] >= 3){
 				idRun = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 3, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 3;
 				MainCameraScript.Instance.SLK1 -= 3;
 				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
@@ -366,8 +366,8 @@ public class MaySXDuong : MonoBehaviour {
 		case 2:
 			if(KhoScript.mKho.ThuHoachs[3] >= 4){
 				idRun = id;
-				GameObject x = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
-				x.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
+				GameObject sub = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
+				sub.GetComponent<SubScript>().SubThuHoach(3, 4, 0);
 				KhoScript.mKho.ThuHoachs[3] -= 4;
 				MainCameraScript.Instance.SLK1 -= 4;
 				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;

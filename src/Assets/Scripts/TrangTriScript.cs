@@ -25,11 +25,11 @@ public class TrangTriScript : MonoBehaviour {
 			string[] list = listSave.Split('@');
 			foreach(string lis in list){
 				if(lis!=null&&lis!=""){
-					string[] eachage=lis.Split('#');
-					string[] pos = eachage[1].Split(':');
-					GameObject g = Instantiate(ImageItemShopScript.mItem.ObjectsItemTrangTri[int.Parse(eachage[0])] ,new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2])), Quaternion.identity) as GameObject;
+					string[] parts=lis.Split('#');
+					string[] pos = parts[1].Split(':');
+					GameObject g = Instantiate(ImageItemShopScript.mItem.ObjectsItemTrangTri[int.Parse(parts[0])] ,new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2])), Quaternion.identity) as GameObject;
 					g.GetComponent<ItemTrangTriScript>().setData();
-					g.transform.localScale=new Vector3(float.Parse(eachage[2]),1f,1f);
+					g.transform.localScale=new Vector3(float.Parse(parts[2]),1f,1f);
 					g.transform.position=new Vector3(float.Parse(pos[0]),float.Parse(pos[1]),float.Parse(pos[2]));
 					ListTrangTri.Add(g);
 				}

@@ -5,8 +5,8 @@ public class HoNuoc : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		float x = transform.position.y / MainCameraScript._x;
-		gameObject.transform.position += new Vector3 (0, 0, x);
+		float z = transform.position.y / MainCameraScript._x;
+		gameObject.transform.position += new Vector3 (0, 0, z);
 	}
 	
 	// Update is called once per frame

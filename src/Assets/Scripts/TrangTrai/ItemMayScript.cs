@@ -3,13 +3,13 @@ using UnityEngine;
 public class ItemMayScript : MonoBehaviour
 {
 	public GameObject image, morong, empty;
-	public static ItemMayScript iMay1;
+	public static ItemMayScript iMay;
 	Transform Trans;
 	SpriteRenderer mSprite;
 
 	void Awake ()
 	{
-		iMay1 = this;
+		iMay = this;
 		Trans = transform;
 		mSprite = image.GetComponent<SpriteRenderer> ();
 	}
