@@ -24,7 +24,7 @@ public class AnimalScript : MonoBehaviour {
 	void Update () {
         if (!isHarvs && !isHungry)
         {
-            tCL = (double)Time - ((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - TimeBg);
+            tCL = Time - ((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - TimeBg);
             if (tCL <= 0)
             {
                 isHarvs = true;

@@ -82,8 +82,7 @@ public class BoardScript : MonoBehaviour
 		GameObject goObject = Instantiate(Sprites[item.Type], item.transform.position, Quaternion.identity) as GameObject; 
 		goObject.transform.parent = item.transform;
 		
-		Item myItem = item.GetComponent<Item>();
-		myItem.ItemChild = goObject;
+		item.GetComponent<Item>().ItemChild = goObject;
 	}
 
 	void CheckEat()

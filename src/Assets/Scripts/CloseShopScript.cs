@@ -108,8 +108,8 @@ public class CloseShopScript : MonoBehaviour {
 	void OnDrag(Vector2 delta) {
 
 		if (!MainCameraScript.isAddNew &&!MainCameraScript.MoveItem &&MainCameraScript.isClick && !isMul && !MainCameraScript.IsFirst) {
-			tl_w = 1.68f *(15.5f - Camera.main.orthographicSize);
-			tl_h = 15.5f - Camera.main.orthographicSize;
+			tl_w = 1.68f *(MainCameraScript._x - Camera.main.orthographicSize);
+			tl_h = MainCameraScript._x - Camera.main.orthographicSize;
 			if (Camera.main.orthographicSize >= 5) {
 				tl = 37 - 3*(Camera.main.orthographicSize - 5)/0.5f ;
 			}else if (Camera.main.orthographicSize >= 4.5f) {

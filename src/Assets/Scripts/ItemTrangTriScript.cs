@@ -84,7 +84,7 @@ public class ItemTrangTriScript : MonoBehaviour {
         {
             BoardTrangTriScript.mBoard.gameObject.SetActive(false);
             BoardRemoveChuong.mBoard.gameObject.SetActive(false);
-            newPos = newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             _transform.localPosition += (newPos - oldPos);
             oldPos = newPos;
             float _heightCam = Camera.main.orthographicSize;

@@ -90,7 +90,7 @@ public class MaySXBanhMyScript : MonoBehaviour
 				check();
             }
             if (idRun >= 0)
-                tCL = (double)(timesx[idRun] - ((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg));
+                tCL = timesx[idRun] - ((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg);
         }
     }
     public bool getClick()
@@ -504,7 +504,7 @@ public class MaySXBanhMyScript : MonoBehaviour
     public void setAdd()
     {
         isAdd = false;
-        MainCameraScript.Instance.COIN -= (int)ThuHoachScript.ListThuHoach.PriceMayMoc[1];
+        MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[1];
         barScript.mBar.updateValue();
         ListBanhMyScript.ListMay.Add(this.gameObject);
     }

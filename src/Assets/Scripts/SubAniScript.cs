@@ -8,7 +8,7 @@ public class SubAniScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(this.transform.position.y <= -0.4f + this.transform.parent.transform.position.y){
+		if(this.transform.position.y <= -0.4f + this.transform.parent.position.y){
 			Destroy(this.transform.parent.gameObject);
 		}
 	}

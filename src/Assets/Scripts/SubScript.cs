@@ -37,7 +37,7 @@ public class SubScript : MonoBehaviour {
 			break;
 		case 2:
 			SubThuHoach(4,2,0);
-			SubThuHoach(1,1,1);;
+			SubThuHoach(1,1,1);
 			break;
 		case 3:
 			SubThuHoach(5,2,0);
