@@ -1,4 +1,4 @@
-// One short test a job of ../shared/JOBS.md, run through the scene FarmHost builds and its commands.
+// One short test for each of the game's jobs, run through the scene FarmHost builds and its commands.
 using System;
 using System.IO;
 using System.Linq;

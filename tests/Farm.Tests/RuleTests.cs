@@ -1,4 +1,4 @@
-// The rules and error paths the jobs rest on, and the slips mended in src, through FarmHost's scene.
+// The rules and error paths the jobs rest on, through FarmHost's scene.
 using System;
 using System.IO;
 using System.Linq;
